@@ -1,0 +1,11 @@
+namespace Blaze.Framework.Operations
+{
+    using Blaze.Framework.OperationQueues;
+
+	/// <summary>
+	/// Inherits the default OnExecute, so Execute succeeds at once with no work.
+	/// </summary>
+	public sealed class EmptyOperation : SimpleOperation 
+    {
+	}
+}

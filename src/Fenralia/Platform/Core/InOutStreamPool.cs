@@ -1,0 +1,59 @@
+namespace Fenralia.Platform.Core
+{
+	public static class InOutStreamPool
+	{
+		public static void Clear()
+		{
+			// Swaps in new pools. Streams still checked out are later returned into the new ones.
+			mInStreams = new ConcurrentStack<InOutStream.InStream>();
+			mOutStreams = new ConcurrentStack<InOutStream.OutStream>();
+		}
+
+		public static InOutStream.InStream GetInStream()
+		{
+			InOutStream.InStream stream;
+
+			// Reuses a returned stream if one exists, otherwise allocates. The pool has no size
+			// limit.
+			if (mInStreams.TryPop(out stream))
+			{
+				return stream;
+			}
+
+			stream = new InOutStream.InStream();
+
+			return stream ;
+		}
+
+		public static InOutStream.OutStream GetOutStream()
+		{
+			InOutStream.OutStream stream;
+
+			if (mOutStreams.TryPop(out stream))
+			{
+				return stream;
+			}
+
+			stream = new InOutStream.OutStream();
+
+			return stream ;
+		}
+
+		public static void PutInStream(InOutStream.InStream stream)
+		{
+			// Only Position is reset; nothing else about the stream is cleared.
+			stream.Position = 0;
+			mInStreams.Push(stream);
+		}
+
+		public static void PutOutStream(InOutStream.OutStream stream)
+		{
+			stream.Position = 0;
+			mOutStreams.Push(stream);
+		}
+
+		private static ConcurrentStack<InOutStream.InStream> mInStreams = new ConcurrentStack<InOutStream.InStream>();
+
+		private static ConcurrentStack<InOutStream.OutStream> mOutStreams = new ConcurrentStack<InOutStream.OutStream>();
+	}
+}

@@ -134,7 +134,7 @@ namespace Fenralia.Platform
 			}
 		}
 
-		private static readonly Regex mEmojiStrippingRegex = new Regex(@"");
+		private static readonly Regex mEmojiStrippingRegex = new Regex(@"[\uD800-\uDBFF][\uDC00-\uDFFF]|[\u2300-\u23FF\u2600-\u27BF\u2B00-\u2BFF\uFE0F\u200D]");
 		private static readonly DateTime mTimeStampBeginTime = new DateTime( 1970, 1, 1 , 8, 0, 0);
 	}
 }

@@ -1,0 +1,7 @@
+// Stand-in for the engine's UI module (UnityEngine.UI). Plain components holding their settings.
+namespace UnityEngine.UI
+{
+    public partial class Image : MonoBehaviour
+    {
+    }
+}

@@ -4,4 +4,9 @@ namespace UnityEngine.UI
     public partial class Image : MonoBehaviour
     {
     }
+
+    public partial class RawImage : MonoBehaviour
+    {
+        public Texture texture { get; set; }
+    }
 }

@@ -289,31 +289,17 @@ namespace UnityEngine
             copy.mActiveSelf = false;
             copy.layer = layer;
             copy.tag = tag;
-            foreach (var c in mComponents.Skip(1))
+            foreach (var c in mComponents)
             {
                 if (c.mDestroyed) continue;
                 var cc = (Component)c.CloneComponent();
                 cc.mGameObject = copy;
-                copy.mComponents.Add(cc);
-            }
-            if (transform.GetType() != typeof(Transform))
-            {
-                var t = (Transform)transform.CloneComponent();
-                t.mGameObject = copy;
-                t.mChildren.Clear();
-                t.mParent = null;
-                copy.mComponents[0] = t;
+                if (cc is Transform) copy.mComponents[0] = cc;
+                else copy.mComponents.Add(cc);
             }
             foreach (var child in transform.mChildren) child.gameObject.Clone(copy.transform);
             if (parent != null) copy.transform.SetParent(parent, false);
-            copy.mActiveSelf = true;
-            if (!mActiveSelf)
-            {
-                copy.mActiveSelf = false;
-                return copy;
-            }
-            copy.mActiveSelf = false;
-            copy.SetActive(true);
+            if (mActiveSelf) copy.SetActive(true);
             return copy;
         }
 
@@ -438,7 +424,7 @@ namespace UnityEngine
 
     public partial class Transform : Component, IEnumerable
     {
-        internal readonly List<Transform> mChildren = new List<Transform>();
+        internal List<Transform> mChildren = new List<Transform>();
         internal Transform mParent;
 
         public Transform parent
@@ -513,6 +499,12 @@ namespace UnityEngine
             return mChildren.ToList().GetEnumerator();
         }
 
+        internal override void OnCloned()
+        {
+            mChildren = new List<Transform>();
+            mParent = null;
+        }
+
         internal virtual void TakeOver(Transform old)
         {
             mParent = old.mParent;
@@ -551,6 +543,11 @@ namespace UnityEngine
     public partial class MonoBehaviour : Behaviour
     {
         internal bool mStarted;
+
+        internal override void OnCloned()
+        {
+            mStarted = false;
+        }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -36,6 +36,7 @@ namespace SuperSocket.ClientEngine
         {
             var session = new AsyncTcpSession();
             session.NoDelay = NoDelay;
+            session.Proxy = new DirectConnector();
             session.Connected += (s, e) => OnConnected();
             session.Closed += (s, e) => Closed?.Invoke(this, EventArgs.Empty);
             session.Error += (s, e) => Error?.Invoke(this, e);
@@ -74,6 +75,23 @@ namespace SuperSocket.ClientEngine
         public event EventHandler Closed;
 
         public event EventHandler<ErrorEventArgs> Error;
+
+        /// <summary>
+        /// Connects straight to the end point and hands the socket to the session: the session's own
+        /// connect now and then never reports a connect that completed at once (seen on loopback).
+        /// </summary>
+        private class DirectConnector : IProxyConnector
+        {
+            public void Connect(EndPoint remoteEndPoint)
+            {
+                var socket = new Socket(remoteEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+                socket.ConnectAsync(remoteEndPoint).ContinueWith(task => Completed?.Invoke(this, task.IsFaulted
+                    ? new ProxyEventArgs(task.Exception.GetBaseException())
+                    : new ProxyEventArgs(socket)));
+            }
+
+            public event EventHandler<ProxyEventArgs> Completed;
+        }
     }
 
     public class EasyClient<TPackageInfo> : EasyClientBase where TPackageInfo : IPackageInfo

@@ -249,6 +249,7 @@ namespace UnityEngine
     public enum RuntimePlatform
     {
         WindowsEditor = 7,
+        WindowsPlayer = 2,
         OSXEditor = 0,
         LinuxEditor = 16,
         LinuxPlayer = 13,

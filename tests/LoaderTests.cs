@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -85,12 +86,19 @@ namespace Game.Tests
                             index = Times.Count;
                             Times.Add(Time.time);
                         }
-                        _ = Task.Run(() =>
+                        // A thread of its own, as answer may block; the client may be gone by the answer.
+                        new Thread(() =>
                         {
-                            context.Response.StatusCode = answer(index, context.Request.Url.AbsolutePath);
-                            context.Response.OutputStream.Write(body ?? mPng);
-                            context.Response.Close();
-                        });
+                            try
+                            {
+                                context.Response.StatusCode = answer(index, context.Request.Url.AbsolutePath);
+                                context.Response.OutputStream.Write(body ?? mPng);
+                                context.Response.Close();
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        }).Start();
                     }
                 });
             }
@@ -339,6 +347,8 @@ namespace Game.Tests
             Assert.Equal(Application.streamingAssetsPath + "/loc/a.txt", locator.Locate("loc/a.txt"));
             Write(Application.persistentDataPath, "loc/a.txt", new byte[1]);
             Assert.Equal(Application.persistentDataPath + "/loc/a.txt", locator.Locate("loc/a.txt"));
+            // Locate made BlazeConfig.Instance; drop it so that the config tests make their own.
+            typeof(BlazeConfig).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace Blaze.Framework
     /// when the application shuts down and when the screen size changes.
     /// </summary>
     [Singleton]
-    public class BlazeEngine : MonoBehaviour
+    public class BlazeEngine : MonoBehaviour, IGameEngine
     {
         private int mScreenWidth;
         private int mScreenHeight;

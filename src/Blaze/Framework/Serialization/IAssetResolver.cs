@@ -1,0 +1,9 @@
+namespace Blaze.Framework.Serialization
+{
+    /// <summary>
+    /// Looks up assets during serialization (SerializationContext.Resolver).
+    /// </summary>
+    public interface IAssetResolver
+    {
+    }
+}

@@ -341,6 +341,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void PooledGameObjectLoaderTakesInstancesFromThePrefabsPoolAndReturnsThemOnPut()
+        {
+            Write(Application.persistentDataPath, "pooled/unit.b", Zip("Unit.prefab", ""));
+            var first = AssetLoaderPool.Create<PooledGameObjectLoader>("pooled/unit.b/Unit").AsSync().FluentStart();
+            var instance = first.ResultObject;
+            Assert.Equal("Unit(Clone)", instance.name);
+            Assert.True(instance.activeSelf);
+            AssetLoaderPool.Put(first);
+            Assert.False(instance.activeSelf);
+
+            var second = AssetLoaderPool.Create<PooledGameObjectLoader>("pooled/unit.b/Unit").AsSync().FluentStart();
+            Assert.Same(instance, second.ResultObject);
+            AssetLoaderPool.Put(second);
+            AssetLoaderPool.CleanupAll();
+            EngineHost.RunFrame();
+            Assert.True(instance == null);
+        }
+
+        [Fact]
         public void RuntimeAssetLocatorPrefersPersistentData()
         {
             var locator = new RuntimeAssetLocator();

@@ -11,11 +11,12 @@ using System.Text;
 
 namespace UnityEngine
 {
+    /// <summary>Done when made (as the scene manager's unloads are); a subclass that takes frames clears isDone.</summary>
     public partial class AsyncOperation : YieldInstruction
     {
-        public float progress { get; protected set; }
+        public float progress { get; protected set; } = 1f;
 
-        public bool isDone { get; protected set; }
+        public bool isDone { get; protected set; } = true;
 
         internal override bool KeepWaiting
         {
@@ -31,6 +32,8 @@ namespace UnityEngine
         internal AssetBundleCreateRequest(byte[] bytes)
         {
             mBytes = bytes;
+            progress = 0f;
+            isDone = false;
             EngineHost.FrameEnded += complete;
         }
 

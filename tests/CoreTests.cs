@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using Blaze.Framework;
 using Blaze.Framework.Diagnostics;
@@ -27,6 +28,9 @@ namespace Game.Tests
             File.WriteAllText(Persistent("blaze.config"), "{\"Channel\":\"saved\"}");
             File.WriteAllText(Persistent("hall.config"), "{\"SID\":\"saved\"}");
             File.WriteAllText(Persistent("app.config"), "{\"Sdk\":\"saved\"}");
+            // Other tests may have made the instances already; each is made again from the files above.
+            foreach (var type in new[] { typeof(BlazeConfig), typeof(HallConfig), typeof(AppConfig) })
+                type.GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 
             Assert.Equal(30, BlazeConfig.Instance.AppVersionCode);
             Assert.Equal("saved", BlazeConfig.Instance.Channel);

@@ -366,8 +366,6 @@ namespace Game.Tests
             Assert.Equal(Application.streamingAssetsPath + "/loc/a.txt", locator.Locate("loc/a.txt"));
             Write(Application.persistentDataPath, "loc/a.txt", new byte[1]);
             Assert.Equal(Application.persistentDataPath + "/loc/a.txt", locator.Locate("loc/a.txt"));
-            // Locate made BlazeConfig.Instance; drop it so that the config tests make their own.
-            typeof(BlazeConfig).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
 
         [Fact]

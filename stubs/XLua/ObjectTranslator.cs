@@ -4,8 +4,10 @@
 // Registration hook: ObjectTranslator.Wraps maps a C# type to its generated wrap's __Register.
 // The project side fills it, one line per wrap:
 //     ObjectTranslator.Wraps[typeof(InOutStream.InStream)] = InOutStreamInStreamWrap.__Register;
-// Each translator calls a wrap's __Register the first time its Lua state needs that type: when a
-// script names it (CS.Namespace.Type) or when an object of it (or of a subtype) is pushed.
+// (e.g. from a module initializer: a script naming a type runs the initializer of the type's
+// module first). Each translator calls a wrap's __Register the first time its Lua state needs that
+// type: when a script names it (CS.Namespace.Type) or when an object of it (or of a subtype) is
+// pushed.
 //
 // C# objects live in Lua as 4-byte userdata holding an id into the translator's object table; the
 // metatable of a type joins the method/getter/setter tables of the wraps of the type and of its
@@ -19,6 +21,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using KeraLua;
@@ -267,7 +270,7 @@ return api
                 case LuaType.Boolean:
                     return lua.ToBoolean(index);
                 case LuaType.Number:
-                    object n = lua.IsInteger(index) ? lua.ToInteger(index) : lua.ToNumber(index);
+                    object n = lua.IsInteger(index) ? (object)lua.ToInteger(index) : lua.ToNumber(index);
                     if (u == typeof(object)) return n;
                     return u.IsEnum ? Enum.ToObject(u, Convert.ToInt64(n)) : Convert.ChangeType(n, u);
                 case LuaType.String:
@@ -499,9 +502,9 @@ return api
         int FindType(IntPtr L)
         {
             string name = LuaDLL.Lua.lua_tostring(L, 1);
-            var type = Wraps.Keys.FirstOrDefault(t => t.FullName == name)
-                ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
+            var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
             if (type == null) return 0;
+            RuntimeHelpers.RunModuleConstructor(type.Module.ModuleHandle);
             PushClass(L, type);
             return 1;
         }

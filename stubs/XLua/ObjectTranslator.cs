@@ -617,17 +617,30 @@ return api
             foreach (var method in methods)
             {
                 var parameters = method.GetParameters();
-                if (count > parameters.Length) continue;
+                // A params array takes every argument from its slot on.
+                var rest = parameters.Length > 0 && parameters[parameters.Length - 1].IsDefined(typeof(ParamArrayAttribute)) ? parameters.Length - 1 : -1;
+                if (count > parameters.Length && rest < 0) continue;
                 bool fits = true;
-                for (int i = 0; i < parameters.Length && fits; i++)
+                for (int i = rest; rest >= 0 && i < count && fits; i++)
+                {
+                    fits = Assignable(L, first + i, parameters[rest].ParameterType.GetElementType());
+                }
+                for (int i = 0; i < parameters.Length && i != rest && fits; i++)
                 {
                     fits = i < count ? Assignable(L, first + i, parameters[i].ParameterType) : parameters[i].IsOptional;
                 }
                 if (!fits) continue;
                 var args = new object[parameters.Length];
-                for (int i = 0; i < args.Length; i++)
+                for (int i = 0; i < args.Length && i != rest; i++)
                 {
                     args[i] = i < count ? GetObject(L, first + i, parameters[i].ParameterType) : parameters[i].DefaultValue;
+                }
+                if (rest >= 0)
+                {
+                    var elementType = parameters[rest].ParameterType.GetElementType();
+                    var array = Array.CreateInstance(elementType, Math.Max(0, count - rest));
+                    for (int i = 0; i < array.Length; i++) array.SetValue(GetObject(L, first + rest + i, elementType), i);
+                    args[rest] = array;
                 }
                 object result;
                 try

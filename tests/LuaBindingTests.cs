@@ -161,5 +161,26 @@ namespace Game.Tests
             var calls = mEnv.DoString("return table.concat(calls, ', ')")[0];
             Assert.Equal("FixedUpdate 0.5, Update 0.25 0.5, LateUpdate, Focus true, Pause false, Quit", calls);
         }
+
+        [Fact]
+        public void TextAndWebBrowserThroughTheirWraps()
+        {
+            var go = new GameObject("ui");
+            mEnv.Global.Set("text", go.AddComponent<TMPro.TMP_Text>());
+            var browser = go.AddComponent<Blaze.Plugin.WebBrowser>();
+            mEnv.Global.Set("browser", browser);
+            mEnv.DoString(@"
+                text.text = 'start'
+                tween = text:DONumberScroll(function(v) return 'n' .. math.floor(v) end, 0, 10, 0.5)
+                browser:AddCustomHeader('k', 'v')
+                browser.OnJs = function(message) fromJs = message end
+                browser:EvaluateJs('go()')
+                browser:CallFromJs('hi')");
+            Assert.Equal("start", mEnv.DoString("return text.text")[0]);
+            EngineHost.RunFrames(40);
+            Assert.Equal(new object[] { "n10", "v", "hi" }, mEnv.DoString("return text.text, browser:GetCustomHeaderValue('k'), fromJs"));
+            Assert.Contains("evaluateJS(go())", Device.Requests);
+            Object.DestroyImmediate(go);
+        }
     }
 }

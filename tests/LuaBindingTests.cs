@@ -182,5 +182,28 @@ namespace Game.Tests
             Assert.Contains("evaluateJS(go())", Device.Requests);
             Object.DestroyImmediate(go);
         }
+
+        [Fact]
+        public void NetworkConstantsAndTheFilterThroughTheirWraps()
+        {
+            var packet = new List<byte>(NetHead.stPacketHead2.MakeBytes(4, 0));
+            packet.AddRange(BitConverter.GetBytes(77));
+            mEnv.Global.Set("makeList", new Func<SuperSocket.ProtoBase.BufferList>(() =>
+            {
+                var list = new SuperSocket.ProtoBase.BufferList();
+                list.Add(new ArraySegment<byte>(packet.ToArray()));
+                return list;
+            }));
+            var results = mEnv.DoString(@"
+                local P = CS.Fenralia.Platform.Core.Protocols
+                local E = P.NetConstant.eSpPack
+                local f = P.DynamicHeaderReceiveFilter()
+                local package, rest
+                repeat package, rest = f:Filter(makeList:Invoke()) until package ~= nil or rest == 0
+                return P.NetConstant.PACKHEAD, E.__CastFrom('eSP_ReqClose') == E.eSP_ReqClose,
+                    E.__CastFrom(2) == E.eSP_ReqClose, package.Stream:ReadInt()");
+            Assert.Equal(new object[] { (long)NetConstant.PACKHEAD, true, true, 77L }, results);
+            Assert.Contains("invalid string for Fenralia.Platform.Core.Protocols.NetConstant.eSpPack!", Assert.Throws<LuaException>(() => mEnv.DoString("CS.Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.__CastFrom('none')")).Message);
+        }
     }
 }

@@ -19,6 +19,9 @@ namespace XLua.CSObjectWrap
             wraps[typeof(Blaze.Framework.Loaders.AssetLoaderFluentExtension)] = BlazeFrameworkLoadersAssetLoaderFluentExtensionWrap.__Register;
             wraps[typeof(Blaze.Plugin.WebBrowser)] = BlazePluginWebBrowserWrap.__Register;
             wraps[typeof(EProto.EProtoInStream)] = EProtoEProtoInStreamWrap.__Register;
+            wraps[typeof(Fenralia.Platform.Core.Protocols.DynamicHeaderReceiveFilter)] = FenraliaPlatformCoreProtocolsDynamicHeaderReceiveFilterWrap.__Register;
+            wraps[typeof(Fenralia.Platform.Core.Protocols.NetConstant)] = FenraliaPlatformCoreProtocolsNetConstantWrap.__Register;
+            wraps[typeof(Fenralia.Platform.Core.Protocols.NetConstant.eSpPack)] = FenraliaPlatformCoreProtocolsNetConstanteSpPackWrap.__Register;
             wraps[typeof(Fenralia.Platform.Core.Protocols.NetHead)] = FenraliaPlatformCoreProtocolsNetHeadWrap.__Register;
             wraps[typeof(Fenralia.Platform.Core.Protocols.NetHead.stPacketHead2)] = FenraliaPlatformCoreProtocolsNetHeadstPacketHead2Wrap.__Register;
             wraps[typeof(FishGame.FastTransform)] = FishGameFastTransformWrap.__Register;

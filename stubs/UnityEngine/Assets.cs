@@ -98,11 +98,6 @@ namespace UnityEngine
             return ToJson(obj, false);
         }
 
-        public static T FromJson<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json, mSettings);
-        }
-
         public static void FromJsonOverwrite(string json, object objectToOverwrite)
         {
             JsonConvert.PopulateObject(json, objectToOverwrite, mSettings);
@@ -114,11 +109,6 @@ namespace UnityEngine
         public static void Log(object message)
         {
             Console.WriteLine(message);
-        }
-
-        public static void LogFormat(string format, params object[] args)
-        {
-            Log(string.Format(format, args));
         }
 
         public static void LogWarning(object message)
@@ -193,14 +183,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HeaderAttribute : Attribute
-    {
-        public HeaderAttribute(string header)
-        {
-        }
-    }
-
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class ContextMenu : Attribute
     {
@@ -225,35 +207,17 @@ namespace UnityEngine
     public sealed class RequireComponent : Attribute
     {
         public Type m_Type0;
-        public Type m_Type1;
-        public Type m_Type2;
 
         public RequireComponent(Type requiredComponent)
         {
             m_Type0 = requiredComponent;
         }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2)
-        {
-            m_Type0 = requiredComponent;
-            m_Type1 = requiredComponent2;
-        }
-    }
-
-    public enum RuntimeInitializeLoadType
-    {
-        AfterSceneLoad,
-        BeforeSceneLoad,
     }
 
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class RuntimeInitializeOnLoadMethod : Attribute
     {
         public RuntimeInitializeOnLoadMethod()
-        {
-        }
-
-        public RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType loadType)
         {
         }
     }

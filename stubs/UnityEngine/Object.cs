@@ -169,9 +169,6 @@ namespace UnityEngine
             }
         }
 
-        public int layer { get; set; }
-        public string tag { get; set; } = "Untagged";
-
         public void SetActive(bool value)
         {
             if (mActiveSelf == value) return;
@@ -199,10 +196,7 @@ namespace UnityEngine
         {
             foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (var type in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
-                {
-                    if (type != null && GetComponent(type) == null) AddComponent(type);
-                }
+                if (GetComponent(require.m_Type0) == null) AddComponent(require.m_Type0);
             }
 
             var component = (Component)Activator.CreateInstance(componentType, true);
@@ -243,20 +237,10 @@ namespace UnityEngine
             return mComponents.Where(c => !c.mDestroyed).OfType<T>().ToArray();
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return Subtree().Where(go => includeInactive || go.activeInHierarchy)
                 .SelectMany(go => go.GetComponents<T>()).ToArray();
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return GetComponentsInParent<T>().FirstOrDefault();
         }
 
         public T[] GetComponentsInParent<T>(bool includeInactive = false)
@@ -287,8 +271,6 @@ namespace UnityEngine
         {
             var copy = new GameObject(name + (parent == null ? "(Clone)" : string.Empty));
             copy.mActiveSelf = false;
-            copy.layer = layer;
-            copy.tag = tag;
             foreach (var c in mComponents)
             {
                 if (c.mDestroyed) continue;
@@ -335,11 +317,6 @@ namespace UnityEngine
             set { mGameObject.name = value; }
         }
 
-        public string tag
-        {
-            get { return mGameObject.tag; }
-        }
-
         public T GetComponent<T>()
         {
             return mGameObject.GetComponent<T>();
@@ -355,19 +332,9 @@ namespace UnityEngine
             return mGameObject.GetComponents<T>();
         }
 
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            return mGameObject.GetComponentInChildren<T>(includeInactive);
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return mGameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            return mGameObject.GetComponentInParent<T>();
         }
 
         public T[] GetComponentsInParent<T>(bool includeInactive = false)
@@ -438,30 +405,12 @@ namespace UnityEngine
             get { return mChildren.Count; }
         }
 
-        public Transform root
-        {
-            get { return mParent == null ? this : mParent.root; }
-        }
-
         public Vector3 position { get; set; }
-        public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
 
         public Transform GetChild(int index)
         {
             return mChildren[index];
-        }
-
-        public int GetSiblingIndex()
-        {
-            return mParent == null ? 0 : mParent.mChildren.IndexOf(this);
-        }
-
-        public void SetAsLastSibling()
-        {
-            if (mParent == null) return;
-            mParent.mChildren.Remove(this);
-            mParent.mChildren.Add(this);
         }
 
         public Transform Find(string n)
@@ -512,7 +461,6 @@ namespace UnityEngine
             mChildren.AddRange(old.mChildren);
             foreach (var child in mChildren) child.mParent = this;
             position = old.position;
-            localPosition = old.localPosition;
             localScale = old.localScale;
             old.mDestroyed = true;
         }
@@ -570,24 +518,6 @@ namespace UnityEngine
             }
         }
 
-        public void StopAllCoroutines()
-        {
-            foreach (var c in EngineHost.Coroutines)
-            {
-                if (c.mOwner == this) c.mFinished = true;
-            }
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            StartCoroutine(invoke(methodName, time));
-        }
-
-        private IEnumerator invoke(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            SendMessageOrNot(methodName);
-        }
     }
 
     public partial class ScriptableObject : Object

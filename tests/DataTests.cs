@@ -97,6 +97,9 @@ namespace Game.Tests
             Assert.Equal("900150983cd24fb0d6963f7d28e17f72", Utility.Md5("abc", Encoding.UTF8));
             Assert.Equal("192.168.1.2", Utility.ParseIp(0xC0A80102));
             Assert.Equal("ab", Utility.StripEmojiCharacters("a\U0001F600b\u2764\uFE0F"));
+            Assert.True(Utility.TryParseHexToString("41420043", out var hex));
+            Assert.Equal("AB", hex);
+            Assert.False(Utility.TryParseHexToString("4G", out hex));
 
             var body = Encoding.UTF8.GetBytes("hello hello hello");
             var input = new InStream();

@@ -122,7 +122,7 @@ namespace Game.Tests
             animation.clipLengths["walk"] = 0.25f;
             animation.defaultClip = "idle";
             var log = new List<string>();
-            var whole = new PlayAnimationOperation(animation);
+            var whole = new PlayAnimationOperation(animation) { AnimationName = string.Empty };
             whole.OnSucceed(() => log.Add("idle"));
             whole.Execute();
             Assert.True(animation.IsPlaying("idle"));

@@ -82,12 +82,12 @@ namespace Blaze.Framework.Operations
             {
                 // With no name, waits until nothing on the Animation is playing. With a name,
                 // waits only for that clip.
-                if (AnimationName == null && !mAnimation.isPlaying)
+                if (string.IsNullOrEmpty(AnimationName) && !mAnimation.isPlaying)
                 {
                     break;
                 }
 
-                if (AnimationName != null && !mAnimation.IsPlaying(AnimationName))
+                if (!string.IsNullOrEmpty(AnimationName) && !mAnimation.IsPlaying(AnimationName))
                 {
                     break;
                 }

@@ -8,7 +8,6 @@ namespace UnityEngine.UI
         {
             Unrestricted,
             Elastic,
-            Clamped,
         }
 
         public int totalCount { get; set; }

@@ -11,70 +11,38 @@ namespace TMPro
 {
     public enum TextAlignmentOptions
     {
-        TopLeft,
-        Top,
-        TopRight,
-        Left,
-        Center,
-        Right,
-        BottomLeft,
-        Bottom,
-        BottomRight,
     }
 
     [System.Flags]
     public enum FontStyles
     {
-        Normal = 0,
         Bold = 1,
-        Italic = 2,
-        Underline = 4,
     }
 
     public enum TextOverflowModes
     {
-        Overflow,
-        Ellipsis,
-        Truncate,
-        Page,
     }
 
     public enum TextureMappingOptions
     {
-        Character,
-        Line,
-        Paragraph,
-        MatchAspect,
     }
 
     public enum TextRenderFlags
     {
-        DontRender,
-        Render,
+        Render = 1,
     }
 
     public enum VertexSortingOrder
     {
-        Normal,
-        Reverse,
     }
 
     [System.Flags]
     public enum TMP_VertexDataUpdateFlags
     {
-        None = 0,
-        Vertices = 1,
-        Uv0 = 2,
-        Colors32 = 4,
-        All = 255,
     }
 
     public partial struct VertexGradient
     {
-        public Color topLeft;
-        public Color topRight;
-        public Color bottomLeft;
-        public Color bottomRight;
     }
 
     public partial class TMP_FontAsset : ScriptableObject

@@ -12,15 +12,11 @@ namespace UnityEngine.UI
         [SerializeField] protected TextAnchor m_ChildAlignment = TextAnchor.UpperLeft;
         protected DrivenRectTransformTracker m_Tracker;
         private readonly List<RectTransform> mRectChildren = new List<RectTransform>();
-        private Vector2 mMinSize;
         private Vector2 mPreferredSize;
 
         public RectOffset padding { get { return m_Padding; } set { SetProperty(ref m_Padding, value); } }
         public TextAnchor childAlignment { get { return m_ChildAlignment; } set { SetProperty(ref m_ChildAlignment, value); } }
-        public float minWidth { get { return mMinSize.x; } }
         public float preferredWidth { get { return mPreferredSize.x; } }
-        public float minHeight { get { return mMinSize.y; } }
-        public float preferredHeight { get { return mPreferredSize.y; } }
 
         protected RectTransform rectTransform
         {
@@ -73,7 +69,6 @@ namespace UnityEngine.UI
 
         protected void SetLayoutInputForAxis(float totalMin, float totalPreferred, float totalFlexible, int axis)
         {
-            mMinSize[axis] = totalMin;
             mPreferredSize[axis] = totalPreferred;
         }
 
@@ -116,7 +111,6 @@ namespace UnityEngine.UI
         {
             Unrestricted,
             Elastic,
-            Clamped,
         }
 
         public RectTransform content { get; set; }

@@ -1,10 +1,6 @@
 // Stand-in for the engine's UI module (UnityEngine.UI). Plain components holding their settings.
 namespace UnityEngine.UI
 {
-    public partial class Image : MonoBehaviour
-    {
-    }
-
     public partial class RawImage : MonoBehaviour
     {
         public Texture texture { get; set; }

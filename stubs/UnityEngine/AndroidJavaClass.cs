@@ -18,7 +18,7 @@ namespace UnityEngine
         }
     }
 
-    public partial class AndroidJavaClass : IDisposable
+    public partial class AndroidJavaClass
     {
         private readonly string mClassName;
 
@@ -35,10 +35,6 @@ namespace UnityEngine
         public T CallStatic<T>(string methodName, params object[] args)
         {
             return (T)Device.Call(mClassName, methodName, args, typeof(T));
-        }
-
-        public void Dispose()
-        {
         }
     }
 }

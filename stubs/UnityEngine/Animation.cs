@@ -6,8 +6,6 @@ namespace UnityEngine
 {
     public enum PlayMode
     {
-        StopSameLayer = 0,
-        StopAll = 4,
     }
 
     /// <summary>One clip plays at a time, until its length has passed.</summary>

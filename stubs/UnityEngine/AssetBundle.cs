@@ -151,11 +151,6 @@ namespace UnityEngine
             }
         }
 
-        public string[] GetAllAssetBundles()
-        {
-            return mDependencies.Keys.ToArray();
-        }
-
         public string[] GetDirectDependencies(string assetBundleName)
         {
             return mDependencies.TryGetValue(assetBundleName, out var ret) ? (string[])ret.Clone() : new string[0];

@@ -48,15 +48,6 @@ namespace UnityEngine
             mBytes = bytes;
         }
 
-        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text))
-        {
-        }
-
-        public byte[] bytes
-        {
-            get { return mBytes; }
-        }
-
         public string text
         {
             get { return Encoding.UTF8.GetString(mBytes); }
@@ -91,11 +82,6 @@ namespace UnityEngine
         public static string ToJson(object obj, bool prettyPrint)
         {
             return JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, mSettings);
-        }
-
-        public static string ToJson(object obj)
-        {
-            return ToJson(obj, false);
         }
 
         public static void FromJsonOverwrite(string json, object objectToOverwrite)

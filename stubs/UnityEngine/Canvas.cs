@@ -58,20 +58,11 @@ namespace UnityEngine
     public enum TextAnchor
     {
         UpperLeft,
-        UpperCenter,
-        UpperRight,
-        MiddleLeft,
-        MiddleCenter,
-        MiddleRight,
-        LowerLeft,
-        LowerCenter,
-        LowerRight,
     }
 
     [Flags]
     public enum DrivenTransformProperties
     {
-        None = 0,
         AnchoredPosition = 1,
         Anchors = 2,
         SizeDelta = 4,

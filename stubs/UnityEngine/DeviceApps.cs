@@ -70,7 +70,7 @@ namespace UnityEngine
         }
     }
 
-    public partial class AndroidJavaObject : IDisposable
+    public partial class AndroidJavaObject
     {
         private readonly string mClassName;
 
@@ -87,10 +87,6 @@ namespace UnityEngine
         public T Call<T>(string methodName, params object[] args)
         {
             return (T)Device.Call(mClassName, methodName, args, typeof(T));
-        }
-
-        public void Dispose()
-        {
         }
     }
 }

@@ -250,20 +250,12 @@ namespace UnityEngine
     {
         WindowsEditor = 7,
         WindowsPlayer = 2,
-        OSXEditor = 0,
-        LinuxEditor = 16,
         LinuxPlayer = 13,
-        IPhonePlayer = 8,
-        Android = 11,
-        WebGLPlayer = 17,
     }
 
     public enum ThreadPriority
     {
-        Low = 0,
-        BelowNormal = 1,
         Normal = 2,
-        High = 4,
     }
 
     /// <summary>The data paths default under the working folder; the host sets them.</summary>
@@ -280,11 +272,6 @@ namespace UnityEngine
         public static string streamingAssetsPath { get; set; } = Path.Combine(mDataRoot, "Assets", "StreamingAssets");
         public static int targetFrameRate { get; set; } = -1;
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
-
-        public static void Quit()
-        {
-            EngineHost.Quit();
-        }
     }
 
     public static partial class Screen

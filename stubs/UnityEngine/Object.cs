@@ -79,14 +79,6 @@ namespace UnityEngine
             return (T)Instantiate((Object)original);
         }
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            var ret = Instantiate(original);
-            var go = ret as GameObject ?? (ret as Component)?.gameObject;
-            go?.transform.SetParent(parent, false);
-            return ret;
-        }
-
         public static Object Instantiate(Object original)
         {
             if (original is GameObject go) return go.Clone(null);
@@ -139,19 +131,9 @@ namespace UnityEngine
             AddComponent<Transform>();
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var type in components) AddComponent(type);
-        }
-
         public Transform transform
         {
             get { return (Transform)mComponents[0]; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public bool activeSelf
@@ -322,11 +304,6 @@ namespace UnityEngine
             return mGameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return mGameObject.GetComponent(type);
-        }
-
         public T[] GetComponents<T>()
         {
             return mGameObject.GetComponents<T>();
@@ -335,11 +312,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return mGameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            return mGameObject.GetComponentsInParent<T>(includeInactive);
         }
 
         internal object CloneComponent()
@@ -508,14 +480,6 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine)
         {
             if (routine != null) routine.mFinished = true;
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var c in EngineHost.Coroutines)
-            {
-                if (c.mOwner == this && c.mRoot == routine) c.mFinished = true;
-            }
         }
 
     }

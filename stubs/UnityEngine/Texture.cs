@@ -6,10 +6,8 @@ namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
         RGB24 = 3,
         RGBA32 = 4,
-        ARGB32 = 5,
     }
 
     public partial class Texture : Object
@@ -64,10 +62,6 @@ namespace UnityEngine
         }
 
         public void Apply()
-        {
-        }
-
-        public void Apply(bool updateMipmaps)
         {
         }
     }

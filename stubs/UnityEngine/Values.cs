@@ -4,30 +4,10 @@ namespace UnityEngine
 {
     public partial struct Vector4
     {
-        public float x;
-        public float y;
-        public float z;
-        public float w;
-
-        public Vector4(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
     }
 
     public partial struct Bounds
     {
-        public Vector3 center;
-        public Vector3 size;
-
-        public Bounds(Vector3 center, Vector3 size)
-        {
-            this.center = center;
-            this.size = size;
-        }
     }
 
     public partial struct Vector2

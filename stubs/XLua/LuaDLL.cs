@@ -15,8 +15,8 @@ namespace XLua
 {
     public enum LuaTypes
     {
-        LUA_TNONE = -1, LUA_TNIL, LUA_TBOOLEAN, LUA_TLIGHTUSERDATA, LUA_TNUMBER, LUA_TSTRING,
-        LUA_TTABLE, LUA_TFUNCTION, LUA_TUSERDATA, LUA_TTHREAD
+        LUA_TNONE = -1, LUA_TNIL, LUA_TBOOLEAN, LUA_TNUMBER = 3, LUA_TSTRING, LUA_TTABLE, LUA_TFUNCTION,
+        LUA_TUSERDATA
     }
 
     [AttributeUsage(AttributeTargets.Method)]

@@ -137,6 +137,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void RunningHallCleansThePoolUpEveryInterval()
+        {
+            var bootstrap = new GameObject("Bootstrap").AddComponent<Fenralia.Hall.Bootstrap>();
+            var first = AssetLoaderPool.Get<BinaryLoader>("cleanup/first");
+            AssetLoaderPool.Put(first);
+            Assert.True(EngineHost.RunUntil(() => first.IsDisposed, 700));
+
+            var second = AssetLoaderPool.Get<BinaryLoader>("cleanup/second");
+            AssetLoaderPool.Put(second);
+            var interval = (int)(AssetLoaderPool.CleanupInterval / EngineHost.FrameTime);
+            EngineHost.RunFrames(interval - 2);
+            Assert.False(second.IsDisposed);
+            EngineHost.RunFrames(4);
+            Assert.True(second.IsDisposed);
+            Object.DestroyImmediate(bootstrap.gameObject);
+        }
+
+        [Fact]
         public void BinaryLoaderReadsRedirectorThenPersistentThenStreamingAssets()
         {
             Write(Application.streamingAssetsPath, "bin/both", new byte[] { 1 });

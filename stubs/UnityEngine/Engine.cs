@@ -15,6 +15,7 @@ namespace UnityEngine
         private static int mNextId = 1;
         private static readonly Dictionary<(Type, string, int), MethodInfo> mMessages = new Dictionary<(Type, string, int), MethodInfo>();
         private static readonly List<KeyValuePair<Object, float>> mDestroyQueue = new List<KeyValuePair<Object, float>>();
+        private static bool mPlayerStarted;
 
         internal static readonly List<GameObject> GameObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
@@ -56,6 +57,19 @@ namespace UnityEngine
             Time.realtimeSinceStartup += FrameTime;
             Time.fixedDeltaTime = FrameTime;
 
+            // The player starts: every [RuntimeInitializeOnLoadMethod] runs once, after the first Awakes, before Start.
+            if (!mPlayerStarted)
+            {
+                mPlayerStarted = true;
+                var engine = typeof(EngineHost).Assembly.GetName().Name;
+                foreach (var method in AppDomain.CurrentDomain.GetAssemblies()
+                    .Where(a => a == typeof(EngineHost).Assembly || a.GetReferencedAssemblies().Any(r => r.Name == engine))
+                    .SelectMany(a => a.GetTypes()).SelectMany(t => t.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    .Where(m => m.IsDefined(typeof(RuntimeInitializeOnLoadMethod), false)))
+                {
+                    method.Invoke(null, null);
+                }
+            }
             foreach (var b in Behaviours.ToArray())
             {
                 if (b.mStarted || !b.isActiveAndEnabled) continue;

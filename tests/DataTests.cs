@@ -22,12 +22,15 @@ namespace Game.Tests
         [Fact]
         public void WordFilterFindsAndMasksKeywords()
         {
-            WordFilter.Init(new[] { "ab", "abc", "bad" });
+            WordFilter.Init(new[] { "ab", "abc", "bad", "kill", "killing", "笨蛋", "笨蛋大王" });
             Assert.True(WordFilter.Find("xabcx bad ab", out var words));
             Assert.Equal(new[] { "abc", "bad", "ab" }, words);
             Assert.Equal("x*** *** **", WordFilter.Replace("xabc bad ab"));
             Assert.Equal("x# y#", WordFilter.Replace("xbad yab", (text, offset, length) => "#"));
             Assert.False(WordFilter.Find("clean", out words));
+            Assert.Equal("they were ****in it, *******", WordFilter.Replace("they were killin it, killing"));
+            Assert.True(WordFilter.Find("笨蛋大叔", out words));
+            Assert.Equal(new[] { "笨蛋" }, words);
         }
 
         [Fact]
@@ -136,6 +139,15 @@ namespace Game.Tests
             Assert.Equal("2", File.ReadAllText(Path.Combine(dir, "blaze", "sub", "two.txt")));
             Assert.Equal("1", File.ReadAllText(Path.Combine(dir, "hall", "one.txt")));
             Assert.ThrowsAny<Exception>(() => hall.Add(Path.Combine(dir, "missing.zip"), dir));
+
+            // The second archive's folder is a file: Progress keeps the first archive's share.
+            var failing = new Blaze.Utilities.BatchZipExtractor();
+            failing.Add(zipPath, Path.Combine(dir, "first"));
+            failing.Add(zipPath, zipPath);
+            failing.Start();
+            SpinWait.SpinUntil(() => failing.IsDone, 10000);
+            Assert.NotNull(failing.LastError);
+            Assert.Equal(0.5f, failing.Progress);
         }
 
         [Fact]

@@ -85,7 +85,12 @@ namespace Game.Tests
         public void SessionSendsHeader2AndRaisesEachServerPackageOnce(string split)
         {
             var server = Connect();
-            mSession.Send(new MemoryStream(new byte[] { 9, 8 }));
+            var stream = InOutStreamPool.GetInStream();
+            stream.WriteInt(-1);
+            InOutStreamPool.PutInStream(stream);
+            stream = InOutStreamPool.GetInStream();
+            stream.Write(new byte[] { 9, 8 });
+            mSession.Send(stream);
             var sent = new byte[12];
             Assert.Equal(12, server.Read(sent, 0, 12));
             Assert.Equal("DD-CC-BB-AA-01-02-00-00-00-00-09-08", BitConverter.ToString(sent));

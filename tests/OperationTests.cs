@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Threading;
 using Blaze.Framework;
 using Blaze.Framework.Loading;
 using Blaze.Framework.OperationQueues;
@@ -107,9 +108,20 @@ namespace Game.Tests
         {
             var log = new List<string>();
             var queue = new MultiThreadOperationQueue(1);
-            queue.Enqueue(new Probe(log, "boom", throws: true));
-            queue.Enqueue(new Probe(log, "a"));
-            queue.Enqueue(new Probe(log, "b"));
+            var waited = false;
+            IEnumerator Wait() { yield return Ops.OperationQueueFluentExtension.WaitForCompletion(queue); waited = true; }
+            lock (log)
+            {
+                // The worker waits on the log's lock inside the first operation.
+                queue.Enqueue(new Probe(log, "boom", throws: true));
+                queue.Enqueue(new Probe(log, "a"));
+                queue.Enqueue(new Probe(log, "b"));
+                CoroutineManager.StartNew(Wait());
+                EngineHost.RunFrames(3);
+                Assert.False(waited);
+            }
+            Assert.True(EngineHost.RunUntil(() => { Thread.Sleep(1); return waited; }));
+            Assert.Equal(3, log.Count);
             queue.Dispose();
             Assert.Equal(new[] { "boom", "a", "b" }, log);
         }

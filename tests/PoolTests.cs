@@ -42,6 +42,12 @@ namespace Game.Tests
             Assert.Null(manager.Get(7));
             EngineHost.RunFrame();
             Assert.False(first);
+
+            manager.Create(8, new GameObject("gem"), 1);
+            manager.Create(9, new GameObject("star"), 2);
+            manager.ClearAll();
+            EngineHost.RunFrame();
+            Assert.Equal((0, 0), (manager.transform.Find("gem").childCount, manager.transform.Find("star").childCount));
         }
 
         [Fact]

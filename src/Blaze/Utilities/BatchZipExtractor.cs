@@ -80,8 +80,8 @@ namespace Blaze.Utilities
 						zip.ExtractProgress += onProgress;
 						zip.ExtractAll(task.To, ExtractExistingFileAction.OverwriteSilently);
 					}
-					Progress = 1;
 				}
+				Progress = 1;
 			}
 			catch (Exception exception)
 			{

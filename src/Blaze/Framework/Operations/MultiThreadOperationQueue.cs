@@ -53,6 +53,10 @@ namespace Blaze.Framework.Operations
         {
             lock (mLocker)
             {
+                foreach (var operation in mOperations)
+                {
+                    if (operation != null) --Count;
+                }
                 mOperations.Clear();
             }
         }
@@ -62,6 +66,7 @@ namespace Blaze.Framework.Operations
             lock (mLocker)
             {
                 mOperations.Enqueue(operation);
+                if (operation != null) ++Count;
                 // PulseAll wakes every waiting worker. Only one can take the item.
                 Monitor.PulseAll(mLocker);
             }
@@ -101,6 +106,11 @@ namespace Blaze.Framework.Operations
                     // Exceptions are logged so that a throwing operation does not end the worker
                     // thread.
                     mLogger.ErrorFormat("[MultiThreadOperationQueue]Error={0} Stack={1}", e.Message, e.StackTrace);
+                }
+
+                lock (mLocker)
+                {
+                    --Count;
                 }
             }
         }

@@ -46,7 +46,11 @@ namespace Blaze.Framework.Pooling
 	    }
 
 	    public void ClearAll()
-	    {   
+	    {
+	        foreach (var pool in mPools.Values)
+	        {
+	            pool.Clear();
+	        }
 		}
 
         public GameObjectPool Create(int poolId, UnityEngine.Object prefab, int initialSize, bool autoActive=true)

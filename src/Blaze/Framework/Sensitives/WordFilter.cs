@@ -136,12 +136,14 @@ namespace Blaze.Framework.Sensitives
                     c = text[i + offset];
                 }
 
-                // Follows the trie as far as the text allows. Only the node where the walk stops
-                // is checked for IsEnd.
+                // Follows the trie as far as the text allows, remembering the longest whole
+                // keyword passed on the way.
+                int matched = 0;
                 while (node.Child != null && node.Child.ContainsKey(c))
                 {
                     node = node.Child[c];
                     offset++;
+                    if (node.IsEnd) matched = offset;
 
                     if (i + offset == text.Length)
                     {
@@ -151,13 +153,13 @@ namespace Blaze.Framework.Sensitives
                     c = text[i + offset];
                 }
 
-                if (node.IsEnd)
+                if (matched > 0)
                 {
                     // Maps the match's start index to its length.
-                    result.Add(i, offset);
+                    result.Add(i, matched);
                     // Jumps past the match so matches never overlap. The -1 offsets the loop's
                     // i++.
-                    i = i + offset - 1;
+                    i = i + matched - 1;
                 }
             }
 

@@ -41,14 +41,16 @@ namespace Fenralia.Platform.Core
 
 		public static void PutInStream(InOutStream.InStream stream)
 		{
-			// Only Position is reset; nothing else about the stream is cleared.
+			// Position and length are reset, so the stream comes out of the pool empty.
 			stream.Position = 0;
+			stream.SetLength(0);
 			mInStreams.Push(stream);
 		}
 
 		public static void PutOutStream(InOutStream.OutStream stream)
 		{
 			stream.Position = 0;
+			stream.SetLength(0);
 			mOutStreams.Push(stream);
 		}
 

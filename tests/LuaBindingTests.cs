@@ -177,6 +177,10 @@ namespace Game.Tests
                 browser:EvaluateJs('go()')
                 browser:CallFromJs('hi')");
             Assert.Equal("start", mEnv.DoString("return text.text")[0]);
+            mEnv.DoString("text.margin = CS.UnityEngine.Vector4(1, 2, 3, 4)");
+            var margin = go.GetComponent<TMPro.TMP_Text>().margin;
+            Assert.Equal(new[] { 1f, 2f, 3f, 4f }, new[] { margin.x, margin.y, margin.z, margin.w });
+            Assert.Equal(new object[] { 1d, 2d, 3d, 4d, "number" }, mEnv.DoString("local m = text.margin return m.x, m.y, m.z, m.w, type(text.bounds.size.x)"));
             EngineHost.RunFrames(40);
             Assert.Equal(new object[] { "n10", "v", "hi" }, mEnv.DoString("return text.text, browser:GetCustomHeaderValue('k'), fromJs"));
             Assert.Contains("evaluateJS(go())", Device.Requests);

@@ -4,10 +4,30 @@ namespace UnityEngine
 {
     public partial struct Vector4
     {
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public Vector4(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
     }
 
     public partial struct Bounds
     {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; }
+
+        public Bounds(Vector3 center, Vector3 size)
+        {
+            this.center = center;
+            this.size = size;
+        }
     }
 
     public partial struct Vector2

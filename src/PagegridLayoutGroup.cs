@@ -177,8 +177,9 @@ public class PagegridLayoutGroup : LayoutGroup
         {
             case Constraint.FixedColumnCount:
                 // The -0.001 stops an exact multiple from rounding up through float error. 10
-                // children in 5 columns gives 2 rows, and 8 gives ceil(1.599) = 2.
-                minRows = Mathf.CeilToInt(rectChildren.Count / (float)m_ConstraintCount-0.001f);
+                // children in 5 columns gives 2 rows, and 8 gives ceil(1.599) = 2. Along the
+                // horizontal axis the pages stand side by side, so only one page's rows count.
+                minRows = Mathf.CeilToInt((startAxis == Axis.Horizontal ? Mathf.Min(rectChildren.Count, perPageCount) : rectChildren.Count) / (float)m_ConstraintCount-0.001f);
                 break;
             case Constraint.FixedRowCount:
                 minRows = m_ConstraintCount;
@@ -259,7 +260,8 @@ public class PagegridLayoutGroup : LayoutGroup
             // rectChildren.Count / cellCountX 是需要的行数（因为不能水平不能被占满）
             //例如需要8个子物体， 每行为5列， 那么需要8/5 向上取整为 2 行
 
-            cellCountY = Mathf.CeilToInt(rectChildren.Count / (float)cellCountX - 0.001f);
+            // Along the horizontal axis the pages stand side by side, so the rows are one page's.
+            cellCountY = Mathf.CeilToInt((startAxis == Axis.Horizontal ? Mathf.Min(rectChildren.Count, perPageCount) : rectChildren.Count) / (float)cellCountX - 0.001f);
         }
         else if (m_Constraint == Constraint.FixedRowCount)
         {
@@ -383,11 +385,12 @@ public class PagegridLayoutGroup : LayoutGroup
             }
 
             // Right-side corners mirror the column index within requiredCellCountX. cornerX is 1
-            // for UpperRight and LowerRight.
+            // for UpperRight and LowerRight. Along the horizontal axis the mirror is within the
+            // child's own page, so later pages stay to the right.
             if (cornerX == 1)
             {
                 //左上和左下为0 右上和右下为1
-                positionX = requiredCellCountX - 1 - positionX;
+                positionX = requiredCellCountX - 1 - positionX + (startAxis == Axis.Horizontal ? 2 * page * constraintCount : 0);
             }
 
             // Lower corners mirror the row index within requiredCellCountY in the same way.

@@ -57,9 +57,15 @@ public class UIDepth : MonoBehaviour
             return;
         }
 
-        // Includes inactive renderers, so ones enabled later already have the order.
+        // Includes inactive renderers, so ones enabled later already have the order. Renderers
+        // under a nested UIDepth keep the order that one gives them.
         foreach (var r in GetComponentsInChildren<Renderer>(true))
         {
+            if (r.gameObject.GetComponentsInParent<UIDepth>(true)[0] != this)
+            {
+                continue;
+            }
+
             r.sortingOrder = mParentCanvas.sortingOrder + RenderOrder;
         }
 

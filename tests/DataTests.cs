@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -158,6 +159,17 @@ namespace Game.Tests
             Assert.Equal("1,2,3", DataConverter.GetString(DataConverter.GetVector3("1,2,3")));
             Assert.Equal("0,0", DataConverter.GetString(DataConverter.GetVector2("")));
             Assert.Throws<IndexOutOfRangeException>(() => DataConverter.GetColor32("1,2"));
+
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("1.5,2,0.25", DataConverter.GetString(DataConverter.GetVector3("1.5,2,0.25")));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -53,6 +53,7 @@ namespace Game.Tests
             Screen.height = 40;
             var back = MakeCamera(0, new Color(1, 0, 0));
             var front = MakeCamera(1, new Color(0, 0, 1));
+            var own = back.targetTexture = new RenderTexture(4, 4);
             var go = new GameObject("blur");
             var renderer = go.AddComponent<MeshRenderer>();
             var fx = go.AddComponent<CountingBlur>();
@@ -64,6 +65,7 @@ namespace Game.Tests
             Assert.Same(fx.Snapshot, fx.Material.mainTexture);
             Assert.Equal((10, 5, 1), (fx.Snapshot.width, fx.Snapshot.height, fx.Blurs));
             Assert.Equal(255, fx.Snapshot.GetPixels32()[0].b);
+            Assert.Same(own, back.targetTexture);
 
             front.backgroundColor = new Color(0, 1, 0);
             fx.Strength = 2.5f;
@@ -82,6 +84,13 @@ namespace Game.Tests
             EngineHost.RunFrame();
             Assert.Equal((3, 0f), (fx.Blurs, fx.Strength));
             Assert.Equal(255, fx.Snapshot.GetPixels32()[0].g);
+
+            // Re-enabled in a later frame after a strength of 0: the new capture is shown all the same.
+            fx.enabled = false;
+            EngineHost.RunFrame();
+            fx.enabled = true;
+            EngineHost.RunFrame();
+            Assert.Equal((4, true), (fx.Blurs, renderer.enabled));
 
             Object.DestroyImmediate(go);
             Object.DestroyImmediate(back.gameObject);
@@ -119,6 +128,7 @@ namespace Game.Tests
             Screen.height = 40;
             EngineHost.RunFrame();
             var camera = MakeCamera(0, Color.white);
+            var own = camera.targetTexture = new RenderTexture(4, 4);
             var go = new GameObject("blur");
             var renderer = go.AddComponent<MeshRenderer>();
             go.AddComponent<MeshFilter>();
@@ -129,6 +139,7 @@ namespace Game.Tests
 
             EngineHost.RunFrame();
             Assert.InRange(texture.GetPixel(0, 0).r, 0.71f, 0.99f);
+            Assert.Same(own, camera.targetTexture);
             EngineHost.RunFrames(30);
             var tinted = ((Color32)new Color(0.7f, 0.7f, 0.7f)).r;
             Assert.Equal((1f, tinted), (ScreenBlurEffect.Progress, texture.GetPixels32()[0].r));

@@ -113,7 +113,9 @@ namespace Game.Tests
         {
             var a = AssetLoaderPool.Get<BinaryLoader>("pool/a");
             Assert.Same(a, AssetLoaderPool.Get<BinaryLoader>("pool/a"));
-            Assert.NotSame(a, AssetLoaderPool.Create<BinaryLoader>("pool/a"));
+            var created = AssetLoaderPool.Create<BinaryLoader>("pool/a");
+            Assert.NotSame(a, created);
+            AssetLoaderPool.Put(created);
             var other = AssetLoaderPool.Get<WWWLoader>("pool/a");
             AssetLoaderPool.Put(other);
 
@@ -124,7 +126,9 @@ namespace Game.Tests
             Assert.Same(a, AssetLoaderPool.Get<BinaryLoader>("pool/a"));
             AssetLoaderPool.CleanupAll();
             Assert.False(a.IsDisposed);
-            Assert.True(other.IsDisposed);
+            Assert.True(other.IsDisposed && created.IsDisposed);
+            Assert.Same(a, AssetLoaderPool.Get<BinaryLoader>("pool/a"));
+            AssetLoaderPool.Put(a);
 
             var disposed = new List<string>();
             var go = new GameObject("owner");
@@ -218,6 +222,13 @@ namespace Game.Tests
                     Assert.Equal(mPng, loaders[0].WWW.bytes);
                     Assert.StartsWith("404", loaders[2].Error);
                     Assert.Equal(3, server.Times.Count);
+
+                    // Disposed while downloading: the request gives its slot back.
+                    var held = AssetLoaderPool.Create<WWWLoader>(server.Url + "held").FluentStart();
+                    EngineHost.RunFrame();
+                    Assert.Equal(1, WWWLoader.LoadingCount);
+                    held.Dispose();
+                    Assert.Equal(0, WWWLoader.LoadingCount);
                 }
                 finally
                 {
@@ -309,6 +320,8 @@ namespace Game.Tests
                 Assert.False(rules.IsDone);
                 Assert.True(Pump(() => rules.IsDone));
                 Assert.Equal("spin", ((TextAsset)rules.Result).text);
+                Write(persistent, "skins/slots/manifest.b", Zip("AssetBundleManifest", "skins/slots/glow.b: skins/slots/gem.b"));
+                Assert.Equal(new[] { "skins/slots/gem.b" }, repository.Get("skins/slots/glow.b").GetAllDependencies("skins/slots/glow.b"));
                 Assert.True(AssetLoaderPool.Get<AssetBundleLoader>("games/slots/art.b").IsOk);
                 Assert.Equal("red", ((TextAsset)AssetLoaderPool.Get<AssetLoader>("skins/red/look.b/look").AsSync().FluentStart().Result).text);
                 Assert.Null(repository.Get("games/none/x.b"));

@@ -157,6 +157,9 @@ namespace Game.Tests
             Send("OnApplicationFocus", true);
             Send("OnApplicationPause", false);
             Send("OnApplicationQuit");
+            helper.Initialize((LuaTable)mEnv.DoString("return {}")[0]);
+            Send("Update");
+            Send("LateUpdate");
             Object.DestroyImmediate(go);
             var calls = mEnv.DoString("return table.concat(calls, ', ')")[0];
             Assert.Equal("FixedUpdate 0.5, Update 0.25 0.5, LateUpdate, Focus true, Pause false, Quit", calls);
@@ -177,6 +180,7 @@ namespace Game.Tests
                 browser:EvaluateJs('go()')
                 browser:CallFromJs('hi')");
             Assert.Equal("start", mEnv.DoString("return text.text")[0]);
+            Assert.Throws<LuaException>(() => mEnv.DoString("CS.TMPro.TMP_Text()"));
             mEnv.DoString("text.margin = CS.UnityEngine.Vector4(1, 2, 3, 4)");
             var margin = go.GetComponent<TMPro.TMP_Text>().margin;
             Assert.Equal(new[] { 1f, 2f, 3f, 4f }, new[] { margin.x, margin.y, margin.z, margin.w });

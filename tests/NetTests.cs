@@ -154,6 +154,10 @@ namespace Game.Tests
             Assert.Equal("connected|closed|error", Pump("connected|closed|error"));
             Assert.NotNull(mSession.LastError);
 
+            // A host name that does not resolve is an error too.
+            mSession.BeginConnectForIOS("no-such-host.invalid", port);
+            Assert.Equal("connected|closed|error|error", Pump("connected|closed|error|error"));
+
             mSession.Dispose();
             Assert.Throws<ObjectDisposedException>(() => mSession.BeginConnect("127.0.0.1", port));
         }

@@ -190,6 +190,11 @@ namespace Game.Tests
             Assert.True(EngineHost.RunUntil(() => done, 10));
             Assert.True(phase.IsCompleted);
 
+            var none = new Phase();
+            none.Execute();
+            EngineHost.RunFrame();
+            Assert.True(none.IsCompleted);
+
             var empty = new EmptyLoadOperation();
             empty.OnSucceed(() => done = false);
             empty.Execute();

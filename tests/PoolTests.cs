@@ -73,6 +73,9 @@ namespace Game.Tests
             var b = pool.Get();
             Assert.Same(a, pool.Get());
             Assert.True(a.gameObject.activeSelf);
+            IObjectPool untyped = pool;
+            untyped.Put(untyped.Get());
+            Assert.False(b.gameObject.activeSelf);
 
             var loop = new LoopGameObjectPool(prefab, 2);
             var x = loop.Get();
@@ -108,20 +111,20 @@ namespace Game.Tests
             Assert.Equal(0, ticks);
             EngineHost.RunFrames(2);
             Assert.Equal(1, ticks);
-            EngineHost.RunFrames(15);
-            Assert.Equal(2, ticks);
-            EngineHost.RunFrames(10);
-            timer.Stop();
+            Assert.False(timer.Enabled);
             EngineHost.RunFrames(30);
-            Assert.Equal(2, ticks);
+            Assert.Equal(1, ticks);
 
             timer.AutoReset = true;
             timer.Start();
-            EngineHost.RunFrames(10);
+            EngineHost.RunFrames(16);
             Assert.Equal(2, ticks);
-            EngineHost.RunFrames(60);
+            EngineHost.RunFrames(15);
             Assert.Equal(3, ticks);
-            Assert.False(timer.Enabled);
+            EngineHost.RunFrames(10);
+            timer.Stop();
+            EngineHost.RunFrames(30);
+            Assert.Equal(3, ticks);
         }
     }
 }

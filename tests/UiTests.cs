@@ -69,6 +69,11 @@ namespace Game.Tests
             rootCanvas.sortingOrder = 20;
             EngineHost.RunFrame();
             Assert.Equal((21, 22), (canvas.sortingOrder, renderer.sortingOrder));
+
+            // The outer UIDepth reapplies: the renderer keeps the nested one's order.
+            mid.GetComponent<UIDepth>().RenderOrder = 3;
+            EngineHost.RunFrame();
+            Assert.Equal(22, renderer.sortingOrder);
             Object.DestroyImmediate(root);
         }
 
@@ -87,8 +92,8 @@ namespace Game.Tests
             var v = PagegridLayoutGroup.Axis.Vertical;
             var expected = new[]
             {
-                (PagegridLayoutGroup.Corner.UpperLeft, h, 430f, -70f), (PagegridLayoutGroup.Corner.UpperRight, h, -120f, -70f),
-                (PagegridLayoutGroup.Corner.LowerLeft, h, 430f, -290f), (PagegridLayoutGroup.Corner.LowerRight, h, -120f, -290f),
+                (PagegridLayoutGroup.Corner.UpperLeft, h, 430f, -70f), (PagegridLayoutGroup.Corner.UpperRight, h, 320f, -70f),
+                (PagegridLayoutGroup.Corner.LowerLeft, h, 430f, -180f), (PagegridLayoutGroup.Corner.LowerRight, h, 320f, -180f),
                 (PagegridLayoutGroup.Corner.UpperLeft, v, 210f, -290f), (PagegridLayoutGroup.Corner.UpperRight, v, 100f, -290f),
                 (PagegridLayoutGroup.Corner.LowerLeft, v, 210f, -70f), (PagegridLayoutGroup.Corner.LowerRight, v, 100f, -70f),
             };
@@ -101,6 +106,9 @@ namespace Game.Tests
             }
             Assert.Equal((Vector2.up, new Vector2(100, 100)), (cells[0].anchorMin, cells[0].sizeDelta));
             Assert.Equal((2, 480f), (grid.TotalPage, grid.preferredWidth));
+            grid.startAxis = h;
+            EngineHost.RunFrame();
+            Assert.Equal(230f, grid.preferredHeight);
             Object.DestroyImmediate(grid.gameObject);
         }
 

@@ -184,7 +184,9 @@ namespace EProto
         public void WriteFixedLengthString(string s, int length)
         {
             var bytes = new byte[length];
-            EncodingExtension.GB2312.GetBytes(s, 0, s.Length, bytes, 0);            
+            // A longer string is cut at length bytes.
+            var encoded = EncodingExtension.GB2312.GetBytes(s);
+            Array.Copy(encoded, bytes, Math.Min(encoded.Length, length));
             Write(bytes, 0, bytes.Length);
         }
 

@@ -17,6 +17,7 @@ namespace UnityEngine.UI
         public RectOffset padding { get { return m_Padding; } set { SetProperty(ref m_Padding, value); } }
         public TextAnchor childAlignment { get { return m_ChildAlignment; } set { SetProperty(ref m_ChildAlignment, value); } }
         public float preferredWidth { get { return mPreferredSize.x; } }
+        public float preferredHeight { get { return mPreferredSize.y; } }
 
         protected RectTransform rectTransform
         {

@@ -18,13 +18,18 @@ namespace UnityEngine
         }
     }
 
-    public partial class AndroidJavaClass
+    public partial class AndroidJavaClass : IDisposable
     {
         private readonly string mClassName;
 
         public AndroidJavaClass(string className)
         {
             mClassName = className;
+        }
+
+        /// <summary>Holds no Java reference here, so there is nothing to release.</summary>
+        public void Dispose()
+        {
         }
 
         public void CallStatic(string methodName, params object[] args)

@@ -65,9 +65,11 @@ namespace Blaze.FX
             if (ShouldApplyEffect)
             {
                 // Hides the quad until a blurred texture has been written, so the old image is not
-                // shown during capture.
+                // shown during capture. The last strength is forgotten, so the new capture is blurred
+                // and shown even when Strength was already 0.
                 mMeshRenderer.enabled = false;
                 Strength = 0f;
+                mLastStrength = -1f;
             }
 
             mCoroutine = CoroutineManager.StartNew(applyEffect());
@@ -141,8 +143,10 @@ namespace Blaze.FX
             int width = (int) (Screen.width*SampleLevel);
             int height = (int) (Screen.height*SampleLevel);
 
-            if (Texture == null)
+            // Made again when the screen size has changed since the last capture.
+            if (Texture == null || Texture.width != width || Texture.height != height)
             {
+                Destroy(Texture);
                 Texture = new Texture2D(width, height, TextureFormat.RGB24, false);
                 mStackBlur = new StackBlur(Texture.width, Texture.height, MaxStrength);
             }
@@ -153,8 +157,9 @@ namespace Blaze.FX
             // on screen.
             mCameras.Sort(sortByDepth);
 
-            if (mRenderTexture == null)
+            if (mRenderTexture == null || mRenderTexture.width != width || mRenderTexture.height != height)
             {
+                RenderTexture.ReleaseTemporary(mRenderTexture);
                 mRenderTexture = RenderTexture.GetTemporary(width, height);
             }
 
@@ -163,11 +168,12 @@ namespace Blaze.FX
             for (int i = 0; i < mCameras.Count; i++)
             {
                 var camera = mCameras[i];
+                var target = camera.targetTexture;
 
                 camera.targetTexture = mRenderTexture;
                 camera.Render();
-                // Returns the camera to rendering on screen.
-                camera.targetTexture = null;
+                // Returns the camera to its own target, the screen for most.
+                camera.targetTexture = target;
             }
 
             // ReadPixels reads from RenderTexture.active, which is why that was set above.
@@ -180,7 +186,7 @@ namespace Blaze.FX
 
             mPixels = Texture.GetPixels32();
             
-            if (mModifiedPixels == null)
+            if (mModifiedPixels == null || mModifiedPixels.Length != mPixels.Length)
             {
                 mModifiedPixels = new Color32[mPixels.Length];
             }
@@ -196,6 +202,7 @@ namespace Blaze.FX
         void OnDestroy()
         {
             RenderTexture.ReleaseTemporary(mRenderTexture);
+            Destroy(Texture);
         }
     }
 }

@@ -91,6 +91,11 @@ namespace Blaze.Utilities
 			}
 			finally
 			{
+				// Archives skipped after a failure are closed too.
+				foreach (var task in mTasks)
+				{
+					task.From.Dispose();
+				}
 				IsDone = true;
 			}
 		}

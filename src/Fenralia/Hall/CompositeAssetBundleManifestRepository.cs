@@ -48,7 +48,9 @@ namespace Fenralia.Hall
 
         public void Invalidate(string sandbox)
         {
-            mSandboxManifests.Remove(sandbox.ToLower());
+            // Keys are "category/sandbox" in lower case; a sandbox has a game and a skin manifest.
+            mSandboxManifests.Remove("games/" + sandbox.ToLower());
+            mSandboxManifests.Remove("skins/" + sandbox.ToLower());
         }
 
         /// <summary>
@@ -70,7 +72,8 @@ namespace Fenralia.Hall
         private AssetBundleManifest getSandboxManifest(string category, string sandbox)
         {
             AssetBundleManifest manifest;
-            if (mSandboxManifests.TryGetValue(sandbox, out manifest))
+            var key = string.Format("{0}/{1}", category, sandbox).ToLower();
+            if (mSandboxManifests.TryGetValue(key, out manifest))
                 return manifest;
 
             var loader = AssetLoaderPool.Get<AssetBundleManifestLoader>(string.Format("{0}/{1}/manifest.b", category, sandbox)).AsSync().FluentStart();
@@ -80,7 +83,7 @@ namespace Fenralia.Hall
             if (manifest == null)
                 return null;
 
-            mSandboxManifests.Add(sandbox, manifest);
+            mSandboxManifests.Add(key, manifest);
             return manifest;
         }
     }

@@ -98,8 +98,10 @@ namespace Fenralia.Platform
 		{
 			try
 			{
-				var clazz = new AndroidJavaClass("com.fenralia.hall.AppUtility");
-				return clazz.CallStatic<string>("getOcpc");
+				using (var clazz = new AndroidJavaClass("com.fenralia.hall.AppUtility"))
+				{
+					return clazz.CallStatic<string>("getOcpc");
+				}
 			}
 			catch(Exception ex)
 			{

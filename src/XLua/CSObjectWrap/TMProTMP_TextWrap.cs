@@ -213,13 +213,11 @@ namespace XLua.CSObjectWrap
             try
             {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-                // Only the argument-less form is accepted. Any extra argument falls through to the
-                // "invalid arguments" error below.
+                // The text component is abstract, and a component is made by AddComponent, so no
+                // form is accepted. Any argument falls through to the "invalid arguments" error below.
                 if (LuaAPI.lua_gettop(L) == 1)
                 {
-                    TMPro.TMP_Text created = new TMPro.TMP_Text();
-                    translator.Push(L, created);
-                    return 1;
+                    return LuaAPI.luaL_error(L, "TMPro.TMP_Text does not have a constructor!");
                 }
             }
             catch (System.Exception ex)

@@ -187,7 +187,9 @@ namespace Blaze.Framework.Loaders
 
             var type = loader.GetType();
             AssetLoaderCache cache;
-            if (mCachedLoaders.TryGetValue(type, out cache))
+            AssetLoaderBase cached;
+            // Only the cache's own entry goes: a loader from Create shares the URI of a cached one.
+            if (mCachedLoaders.TryGetValue(type, out cache) && cache.TryGetValue(loader.Uri, out cached) && cached == loader)
             {
                 return cache.Remove(loader.Uri);
             }

@@ -54,6 +54,15 @@ namespace Blaze.Framework.Loaders
                 CoroutineManager.Stop(mLoaderCoroutine);
             }
             mRetryCount = 0;
+            if (WWW != null)
+            {
+                // A request still downloading gives its slot back.
+                if (!IsDone)
+                {
+                    LoadingCount--;
+                }
+                WWW.Dispose();
+            }
             WWW = null;
         }
 

@@ -62,6 +62,9 @@ namespace Blaze.Framework.Loaders
                 mBinaryLoader = null;
             }
 
+            // The sprite and the texture were made by this loader.
+            UnityEngine.Object.Destroy(mSprite);
+            UnityEngine.Object.Destroy(Texture2D);
             mSprite = null;
             mCachePath = null;
 
@@ -89,8 +92,8 @@ namespace Blaze.Framework.Loaders
 
         private static string calculateHashString(string url)
         {
-            // Every non-ASCII character in the URL encodes as '?' before hashing.
-            var bytes = Encoding.ASCII.GetBytes(url);
+            // UTF-8, so URLs that differ only in non-ASCII characters get their own files.
+            var bytes = Encoding.UTF8.GetBytes(url);
             var hashBytes = mMd5.ComputeHash(bytes);
 
             var sb = new StringBuilder(hashBytes.Length * 2);

@@ -56,6 +56,9 @@ namespace Blaze.Framework.Loading
                 // after a yield while the queue still holds items.
                 Progress = currentProgress / steps.Length;
             }
+
+            // Every step has run, also when there were none.
+            Progress = 1f;
         }
 
         private readonly FrameOperationQueue mQueue;

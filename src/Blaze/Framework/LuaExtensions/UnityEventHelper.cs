@@ -19,7 +19,8 @@ namespace Blaze.Framework.LuaExtensions
 		private Action<float, float> mUpdate;
 
 		/// <summary>
-		/// Looks up the script functions once, so later changes to the table are not seen.
+		/// Looks up the script functions once, so later changes to the table are not seen. A
+		/// function the table lacks is not called.
 		/// </summary>
 		public void Initialize(LuaTable table)
 		{
@@ -43,27 +44,42 @@ namespace Blaze.Framework.LuaExtensions
 
 		private void FixedUpdate()
 		{
-			mFixedUpdate(Time.fixedDeltaTime);
+			if (mFixedUpdate != null)
+			{
+				mFixedUpdate(Time.fixedDeltaTime);
+			}
 		}
 
 		private void LateUpdate()
 		{
-			mLateUpdate();
+			if (mLateUpdate != null)
+			{
+				mLateUpdate();
+			}
 		}
 
 		private void OnApplicationFocus(bool hasFocus)
 		{
-			mOnApplicationFocus(hasFocus);
+			if (mOnApplicationFocus != null)
+			{
+				mOnApplicationFocus(hasFocus);
+			}
 		}
 
 		private void OnApplicationPause(bool isPause)
 		{
-			mOnApplicationPause(isPause);
+			if (mOnApplicationPause != null)
+			{
+				mOnApplicationPause(isPause);
+			}
 		}
 
 		private void OnApplicationQuit()
 		{
-			mOnApplicationQuit();
+			if (mOnApplicationQuit != null)
+			{
+				mOnApplicationQuit();
+			}
 		}
 
 		/// <summary>
@@ -79,7 +95,10 @@ namespace Blaze.Framework.LuaExtensions
 		/// </summary>
 		private void Update()
 		{
-			mUpdate(Time.deltaTime, Time.unscaledDeltaTime);
+			if (mUpdate != null)
+			{
+				mUpdate(Time.deltaTime, Time.unscaledDeltaTime);
+			}
 		}
 	}
 }

@@ -80,6 +80,12 @@ namespace Blaze.Framework.Operations
         {
             while (true)
             {
+                // Cancel and Dispose drop the Animation, which ends the wait without Succeed.
+                if (mAnimation == null)
+                {
+                    yield break;
+                }
+
                 // With no name, waits until nothing on the Animation is playing. With a name,
                 // waits only for that clip.
                 if (string.IsNullOrEmpty(AnimationName) && !mAnimation.isPlaying)

@@ -26,9 +26,8 @@ namespace Blaze.Framework.Pooling
 
 		public void Put(object obj)
 		{
-			// The untyped Put expects the GameObject. Passing a T component throws
-			// InvalidCastException.
-			mPool.Put((GameObject)obj);
+			// The untyped Put takes the T component that the untyped Get hands out.
+			Put((T)obj);
 		}
 
 		public T Get()

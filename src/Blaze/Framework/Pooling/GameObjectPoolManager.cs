@@ -55,8 +55,8 @@ namespace Blaze.Framework.Pooling
 
         public GameObjectPool Create(int poolId, UnityEngine.Object prefab, int initialSize, bool autoActive=true)
 		{
-			// Always uses Increment growth. A repeated id replaces the stored pool, so the earlier
-			// one can no longer be reached through this manager.
+			// Always uses Increment growth. A repeated id disposes the earlier pool and replaces it.
+			DeletePool(poolId);
 			return mPools[poolId] = new GameObjectPool(poolId, prefab, this.transform, initialSize, PoolInflationType.Increment, autoActive);
 		}
 

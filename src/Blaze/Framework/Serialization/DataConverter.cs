@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 using UnityEngine;
@@ -7,7 +8,8 @@ namespace Blaze.Framework.Serialization
 {
 	/// <summary>
 	/// Comma-separated text forms. Vector3(1,2,3) becomes "1,2,3", and a Rect becomes
-	/// "x,y,width,height". Values are parsed and formatted with the current culture.
+	/// "x,y,width,height". Values are parsed and formatted with the invariant culture, so the
+	/// decimal separator is always '.'.
 	/// </summary>
 	public static class DataConverter
 	{
@@ -38,7 +40,7 @@ namespace Blaze.Framework.Serialization
 				return new Rect();
 			}
 
-			float[] values = text.Split(',').Select(float.Parse).ToArray();
+			float[] values = text.Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
 			return new Rect(
 				values[0],
 				values[1],
@@ -48,12 +50,12 @@ namespace Blaze.Framework.Serialization
 
 		public static string GetString(Vector3 val)
 		{
-			return string.Format("{0},{1},{2}", val.x, val.y, val.z);
+			return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", val.x, val.y, val.z);
 		}
 
 		public static string GetString(Vector2 val)
 		{
-			return string.Format("{0},{1}", val.x, val.y);
+			return string.Format(CultureInfo.InvariantCulture, "{0},{1}", val.x, val.y);
 		}
 
 		public static string GetString(Color32 val)
@@ -64,7 +66,7 @@ namespace Blaze.Framework.Serialization
 		public static string GetString(Rect val)
 		{
 			// xMin and yMin equal x and y, so GetRect reads this form back.
-			return string.Format("{0},{1},{2},{3}", val.xMin, val.yMin, val.width, val.height);
+			return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", val.xMin, val.yMin, val.width, val.height);
 		}
 
 		public static Vector2 GetVector2(string text)
@@ -75,7 +77,7 @@ namespace Blaze.Framework.Serialization
 				return Vector3.zero;
 			}
 
-			float[] values = text.Split(',').Select(float.Parse).ToArray();
+			float[] values = text.Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
 			return new Vector2(
 				values[0],
 				values[1]);
@@ -88,7 +90,7 @@ namespace Blaze.Framework.Serialization
 				return Vector3.zero;
 			}
 
-			float[] values = text.Split(',').Select(float.Parse).ToArray();
+			float[] values = text.Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
 			return new Vector3(
 				values[0],
 				values[1],

@@ -46,7 +46,7 @@ namespace Blaze.Framework.Timers {
                 Tick(this, EventArgs.Empty);
             }
 
-            if (AutoReset) {
+            if (!AutoReset) {
                 Stop();
             }
         }

@@ -65,12 +65,14 @@ namespace Fenralia.Hall.UI
         {
             mSampleWidth = (int)(Screen.width * mSampleLevel);
             mSampleHeight = (int)(Screen.height * mSampleLevel);
+            // The texture of the earlier size is no longer shown.
+            Destroy(mTexture);
             mTexture = new Texture2D(mSampleWidth, mSampleHeight, TextureFormat.RGB24, false);
             mStackBlur = new StackBlur(mSampleWidth, mSampleHeight, mMaxStrength);
 
             if (mRenderTexture != null)
             {
-                mRenderTexture.Release();
+                RenderTexture.ReleaseTemporary(mRenderTexture);
             }
 
             mRenderTexture = RenderTexture.GetTemporary(mSampleWidth, mSampleHeight);
@@ -173,10 +175,11 @@ namespace Fenralia.Hall.UI
             for (var i = 0; i < mCameras.Count; i++)
             {
                 var camera = mCameras[i];
+                var target = camera.targetTexture;
                 camera.targetTexture = mRenderTexture;
                 camera.Render();
-                // Cleared again so each camera goes back to rendering to the screen.
-                camera.targetTexture = null;
+                // Each camera goes back to its own target, the screen for most.
+                camera.targetTexture = target;
             }
 
             // ReadPixels reads from RenderTexture.active, which is why it is set before rendering

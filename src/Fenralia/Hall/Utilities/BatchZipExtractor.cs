@@ -99,6 +99,12 @@ namespace Fenralia.Hall.Utilities
             }
             finally
             {
+                // Archives skipped after a failure are closed too.
+                foreach (var task in mTasks)
+                {
+                    task.From.Dispose();
+                }
+
                 // Set on success and failure alike.
                 IsDone = true;
             }

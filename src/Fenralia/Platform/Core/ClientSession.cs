@@ -91,26 +91,39 @@ namespace Fenralia.Platform.Core
 
 			IsManualClosing = false;
 
-			// Dns.GetHostAddresses blocks, so the lookup runs on a pool thread.
+			// Dns.GetHostAddresses blocks, so the lookup runs on a pool thread. A name that does not
+			// resolve, or resolves to no address, is reported as an error.
 			ThreadPool.QueueUserWorkItem((s) =>
 			{
-				IPAddress[] addressArray = Dns.GetHostAddresses(ip);
-				IPEndPoint endPoint = null;
-
-				// An IPv6 address stops the search; with none, the last address returned is used.
-				// For example, [v4, v6, v4] picks the v6.
-				foreach (IPAddress address in addressArray)
+				try
 				{
-					endPoint = new IPEndPoint(address, port);
+					IPAddress[] addressArray = Dns.GetHostAddresses(ip);
+					IPEndPoint endPoint = null;
 
-					if (address.AddressFamily == AddressFamily.InterNetworkV6)
+					// An IPv6 address stops the search; with none, the last address returned is used.
+					// For example, [v4, v6, v4] picks the v6.
+					foreach (IPAddress address in addressArray)
 					{
-						break;
-					}
-				}
+						endPoint = new IPEndPoint(address, port);
 
-				mClient.BeginConnect(endPoint);
-				RemoteEndPoint = endPoint;
+						if (address.AddressFamily == AddressFamily.InterNetworkV6)
+						{
+							break;
+						}
+					}
+
+					if (endPoint == null)
+					{
+						throw new SocketException((int)SocketError.HostNotFound);
+					}
+
+					mClient.BeginConnect(endPoint);
+					RemoteEndPoint = endPoint;
+				}
+				catch (Exception e)
+				{
+					onError(this, new SuperSocket.ClientEngine.ErrorEventArgs(e));
+				}
 			});
 		}
 

@@ -69,12 +69,10 @@ namespace Blaze.Framework.Loaders
         /// </summary>
         public static AssetLoaderBase Get(Type type, string uri)
         {
-            var key = uri;
-
             var cache = getCache(type);
 
             AssetLoaderBase loader;
-            if (cache.TryGetValue(key, out loader))
+            if (cache.TryGetValue(uri, out loader))
             {
                 if (mPendingDisposeLoaders.Remove(loader))
                 {
@@ -87,7 +85,7 @@ namespace Blaze.Framework.Loaders
             loader = (AssetLoaderBase) Activator.CreateInstance(type);
             loader.CreateFromPool(uri);
 
-            cache[key] = loader;
+            cache[uri] = loader;
             if (Application.isEditor)
             {
                 AssetLoaderTracer.Trace(loader);

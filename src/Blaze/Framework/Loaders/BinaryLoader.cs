@@ -59,9 +59,7 @@ namespace Blaze.Framework.Loaders
             var fullPath = string.Format("{0}/{1}", PathUtility.PersistentDataPath, relativePath);
             if (System.IO.File.Exists(fullPath))
             {
-                bytes = System.IO.File.ReadAllBytes(fullPath);
-
-                return bytes;
+                return System.IO.File.ReadAllBytes(fullPath);
             }
 
             bytes = StreamingAssets.Load(relativePath);

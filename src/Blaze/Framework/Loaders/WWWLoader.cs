@@ -116,9 +116,7 @@ namespace Blaze.Framework.Loaders
                 return sb.ToString();
             }
 
-            var url = string.Format("{0}/{1}", PathUtility.StreamingAssetsPath, Uri);
-
-            return url;
+            return string.Format("{0}/{1}", PathUtility.StreamingAssetsPath, Uri);
         }
 
         private System.Collections.IEnumerator run()

@@ -46,8 +46,7 @@ namespace Blaze.Framework.LuaExtensions
 
 		public static string GetString(byte[] array)
 		{
-			string str = System.Text.Encoding.UTF8.GetString(array);
-			return str;
+			return System.Text.Encoding.UTF8.GetString(array);
 		}
 
 		public static bool RegexMatch(string pattern, string input)

@@ -31,19 +31,19 @@ namespace Blaze.Framework.Sensitives
 
             mRoot = new FilterKeyWordsNode();
 
-            List<string> mKeyWordsList = keyWords
+            List<string> keyWordList = keyWords
                 .Distinct()
                 .OrderBy(p => p)
                 .ThenBy(p => p.Length)
                 .ToList();
 
             // An empty keyword array makes Min throw.
-            int min = mKeyWordsList.Min(p => p.Length);
+            int prefixLength = keyWordList.Min(p => p.Length);
             // Builds the trie one depth at a time. For words "ab" and "abc", pass 2 inserts "ab"
             // and pass 3 inserts "abc".
-            while (min <= mKeyWordsList.Max(p => p.Length))
+            while (prefixLength <= keyWordList.Max(p => p.Length))
             {
-                foreach (string keyWord in mKeyWordsList.Where(p => p.Length >= min).Select(p => p.Substring(0, min)).Distinct())
+                foreach (string keyWord in keyWordList.Where(p => p.Length >= prefixLength).Select(p => p.Substring(0, prefixLength)).Distinct())
                 {
                     FilterKeyWordsNode node = mRoot;
                     for (int i = 0; i < keyWord.Length; i++)
@@ -60,14 +60,14 @@ namespace Blaze.Framework.Sensitives
                             // even though "abc" continues past it.
                             node.Child.Add(
                                 c,
-                                new FilterKeyWordsNode() { IsEnd = mKeyWordsList.Contains(keyWord.Substring(0, 1 + i)) });
+                                new FilterKeyWordsNode() { IsEnd = keyWordList.Contains(keyWord.Substring(0, 1 + i)) });
                         }
 
                         node = node.Child[c];
                     }
                 }
 
-                min++;
+                prefixLength++;
             }
         }
 
@@ -76,16 +76,16 @@ namespace Blaze.Framework.Sensitives
 	    /// </summary>
 	    public static string Replace(string text)
 		{
-            Dictionary<int, int> p = find(text);
+            Dictionary<int, int> matches = find(text);
 			char[] chars = text.ToArray();
-			foreach (var x in p)
+			foreach (var match in matches)
 			{
-				for(int i = x.Key; i < x.Key + x.Value; i++)
+				for(int i = match.Key; i < match.Key + match.Value; i++)
 				{
 					chars[i] = '*';
 				}
 			}
-			return new string(chars.ToArray());
+			return new string(chars);
 		}
 
 		/// <summary>
@@ -94,10 +94,10 @@ namespace Blaze.Framework.Sensitives
 		/// </summary>
 		public static string Replace(string text, ReplaceDelegate replaceAction)
 		{
-            Dictionary<int, int> p = find(text);
+            Dictionary<int, int> matches = find(text);
 			List<char> material = text.ToList();
 			int differ = 0;
-			foreach (var keyWordLocation in p)
+			foreach (var keyWordLocation in matches)
 			{
 				material.RemoveRange(keyWordLocation.Key + differ, keyWordLocation.Value);
 				string replaceContent = replaceAction(text.Substring(keyWordLocation.Key, keyWordLocation.Value), keyWordLocation.Key, keyWordLocation.Value) ;
@@ -109,7 +109,7 @@ namespace Blaze.Framework.Sensitives
 			return new string(material.ToArray());
 		}
 
-        private static Dictionary<int, int> find(string src)
+        private static Dictionary<int, int> find(string text)
         {
             if (mRoot == null)
             {
@@ -118,12 +118,11 @@ namespace Blaze.Framework.Sensitives
 
             var result = new Dictionary<int, int>();
             // Null or empty text yields no matches.
-            if (string.IsNullOrEmpty(src))
+            if (string.IsNullOrEmpty(text))
             {
                 return result;
             }
 
-            string text = src;
             for (int i = 0; i < text.Length; i++)
             {
                 int offset = 0;

@@ -73,8 +73,7 @@ namespace Blaze.Framework.Serialization
 		{
 			if (string.IsNullOrEmpty(text))
 			{
-				// Vector3.zero converts implicitly to Vector2 zero.
-				return Vector3.zero;
+				return Vector2.zero;
 			}
 
 			float[] values = text.Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();

@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 
 namespace Blaze.Framework {
-    using SceneManagement = UnityEngine.SceneManagement.SceneManager;
+    using SceneManager = UnityEngine.SceneManagement.SceneManager;
     using Scene = UnityEngine.SceneManagement.Scene;
     using LoadSceneMode = UnityEngine.SceneManagement.LoadSceneMode;
 
@@ -36,7 +36,7 @@ namespace Blaze.Framework {
         public void Dispose() {
             // Unloads only the additively loaded splash scene and leaves the scenes under it in
             // place.
-            SceneManagement.UnloadSceneAsync(mScene);
+            SceneManager.UnloadSceneAsync(mScene);
             Instance = null;
         }
 
@@ -49,11 +49,11 @@ namespace Blaze.Framework {
         }
 
         private static IEnumerator init() {
-            SceneManagement.LoadScene(SceneName, LoadSceneMode.Additive);
+            SceneManager.LoadScene(SceneName, LoadSceneMode.Additive);
             // Objects in a scene loaded this way cannot be found until the next frame, so lookup
             // waits one yield.
             yield return null;
-            Scene scene = SceneManagement.GetSceneByName(SceneName);
+            Scene scene = SceneManager.GetSceneByName(SceneName);
             Instance = FindObjectOfType<SplashScreen>();
             Instance.mScene = scene;
         }

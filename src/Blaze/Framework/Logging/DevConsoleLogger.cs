@@ -17,8 +17,7 @@ namespace Blaze.Framework.Logging
         {
             // string.Format throws FormatException when the format refers to more arguments than
             // were passed.
-            var content = string.Format(format, args);
-            DevConsole.WriteLine(content);
+            DevConsole.WriteLine(string.Format(format, args));
         }
 
         public void Error(object content)
@@ -29,8 +28,7 @@ namespace Blaze.Framework.Logging
 
         public void ErrorFormat(string format, params object[] args)
         {
-            var content = string.Format(format, args);
-            DevConsole.WriteLine(content);
+            DevConsole.WriteLine(string.Format(format, args));
         }
 
         public void Info(object content)
@@ -41,8 +39,7 @@ namespace Blaze.Framework.Logging
 
         public void InfoFormat(string format, params object[] args)
         {
-            var content = string.Format(format, args);
-            DevConsole.WriteLine(content);
+            DevConsole.WriteLine(string.Format(format, args));
         }
 
         public void Warning(object content)
@@ -53,8 +50,7 @@ namespace Blaze.Framework.Logging
 
         public void WarningFormat(string format, params object[] args)
         {
-            var content = string.Format(format, args);
-            DevConsole.WriteLine(content);
+            DevConsole.WriteLine(string.Format(format, args));
         }
     }
 }

@@ -1,7 +1,5 @@
 namespace Blaze.Framework.Operations
 {
-    using Blaze.Framework.OperationQueues;
-
 	/// <summary>
 	/// Inherits the default OnExecute, so Execute succeeds at once with no work.
 	/// </summary>

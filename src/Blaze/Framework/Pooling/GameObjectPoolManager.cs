@@ -37,11 +37,11 @@ namespace Blaze.Framework.Pooling
 
 	    public void Clear(int poolId)
 	    {
-	        GameObjectPool mPool;
-	        if (mPools.TryGetValue(poolId, out mPool))
+	        GameObjectPool pool;
+	        if (mPools.TryGetValue(poolId, out pool))
 	        {
 	            // Destroys only the idle objects. Objects handed out stay alive.
-	            mPool.Clear();
+	            pool.Clear();
             }
 	    }
 
@@ -82,16 +82,15 @@ namespace Blaze.Framework.Pooling
 				return null;
 			}
 
-			GameObject obj = pool.Get();
-			return obj;
+			return pool.Get();
 		}
 
 	    public GameObjectPool GetPool(int poolId)
 	    {
-	        GameObjectPool mPool;
-	        if (mPools.TryGetValue(poolId, out mPool))
+	        GameObjectPool pool;
+	        if (mPools.TryGetValue(poolId, out pool))
 	        {
-	            return mPool;
+	            return pool;
             }
 
 	        return null;
@@ -103,10 +102,10 @@ namespace Blaze.Framework.Pooling
 			// The object must carry a PoolObject. Its PoolId chooses the pool. When no pool has
 			// that id, the object is left as it is and only a warning is logged.
 			PoolObject poolObject =obj.GetComponent<PoolObject>();
-			GameObjectPool mPool;
-            if (mPools.TryGetValue(poolObject.PoolId, out mPool))
+			GameObjectPool pool;
+            if (mPools.TryGetValue(poolObject.PoolId, out pool))
 		    {
-		        mPool.Put(poolObject.gameObject);
+		        pool.Put(poolObject.gameObject);
 		    }
 		    else
 			{

@@ -1,7 +1,5 @@
 namespace Blaze.Framework.Pooling
 {
-    using System;
-    
     /// <summary>
     /// Unbounded pool of plain objects. It creates more on demand and never discards any.
     /// </summary>
@@ -43,7 +41,7 @@ namespace Blaze.Framework.Pooling
         protected override T Create()
         {
             // The new() constraint guarantees a parameterless constructor.
-            return Activator.CreateInstance<T>();
+            return new T();
         }
 
         protected override void OnGet(T obj) 

@@ -67,14 +67,13 @@ namespace Blaze.FX
             int divsum = ((div + 1) >> 1);
             divsum *= divsum;
 
-            i = 0;
-            for (; i < 256*divsum; i++)
+            for (i = 0; i < 256*divsum; i++)
             {
                 mDv[i] = (i/divsum);
             }
             yi = yp = 0;
 
-            int r, rr;
+            int stackStart, weight;
             Color32 color;
             Color32 pixel;
 
@@ -95,16 +94,15 @@ namespace Blaze.FX
                 {
                     // Pixels past the row ends repeat the edge pixel, because the index is clamped
                     // to 0..wm.
-                    pixel = pixels[yi + Math.Min(wm, Math.Max(i, 0))];
-                    color = pixel;
+                    color = pixels[yi + Math.Min(wm, Math.Max(i, 0))];
 
                     mStack[i + radius] = color;
                     
-                    rr = radiusPlusOne - Math.Abs(i);
+                    weight = radiusPlusOne - Math.Abs(i);
 
-                    rsum += color.r*rr;
-                    gsum += color.g*rr;
-                    bsum += color.b*rr;
+                    rsum += color.r*weight;
+                    gsum += color.g*weight;
+                    bsum += color.b*weight;
 
                     // The centre and left taps form the outgoing half, and the right taps form the
                     // incoming half. Each step moves the window by shifting these sums.
@@ -123,8 +121,7 @@ namespace Blaze.FX
                 }
                 stackIndex = radius;
 
-                x = 0;
-                for (; x < w; x++)
+                for (x = 0; x < w; x++)
                 {
                     mR[yi] = mDv[rsum];
                     mG[yi] = mDv[gsum];
@@ -134,9 +131,9 @@ namespace Blaze.FX
                     gsum -= goutSum;
                     bsum -= boutSum;
 
-                    r = stackIndex - radius + div;
+                    stackStart = stackIndex - radius + div;
 
-                    color = mStack[r % div];
+                    color = mStack[stackStart % div];
 
                     routSum -= color.r;
                     goutSum -= color.g;
@@ -150,7 +147,7 @@ namespace Blaze.FX
                     }
                     pixel = pixels[(yp + mVmin[x])];
 
-                    mStack[r % div] = pixel;
+                    mStack[stackStart % div] = pixel;
 
                     rinSum += pixel.r;
                     ginSum += pixel.g;
@@ -180,8 +177,7 @@ namespace Blaze.FX
                 rsum = gsum = bsum = rinSum = ginSum = binSum = routSum = goutSum = boutSum = 0;
                 int yyp = -radius*w;
 
-                i = -radius;
-                for (; i <= radius; i++)
+                for (i = -radius; i <= radius; i++)
                 {
                     yi = Math.Max(0, yyp) + x;
 
@@ -190,11 +186,11 @@ namespace Blaze.FX
 
                     mStack[i + radius] = color;
 
-                    rr = radiusPlusOne - Math.Abs(i);
+                    weight = radiusPlusOne - Math.Abs(i);
 
-                    rsum += mR[yi]*rr;
-                    gsum += mG[yi]*rr;
-                    bsum += mB[yi]*rr;
+                    rsum += mR[yi]*weight;
+                    gsum += mG[yi]*weight;
+                    bsum += mB[yi]*weight;
 
                     if (i > 0)
                     {
@@ -226,9 +222,9 @@ namespace Blaze.FX
                     gsum -= goutSum;
                     bsum -= boutSum;
 
-                    r = stackIndex - radius + div;
+                    stackStart = stackIndex - radius + div;
 
-                    color = mStack[r%div];
+                    color = mStack[stackStart%div];
 
                     routSum -= color.r;
                     goutSum -= color.g;
@@ -244,7 +240,7 @@ namespace Blaze.FX
 
                     color = new Color32((byte)mR[index], (byte)mG[index], (byte)mB[index], 1);
 
-                    mStack[r%div] = color;
+                    mStack[stackStart%div] = color;
 
                     rinSum += color.r;
                     ginSum += color.g;
@@ -274,12 +270,12 @@ namespace Blaze.FX
         {
             int div = mMaxRadius + mMaxRadius + 1;
 
-            int radiusPlusOne = (div + 1) >> 1;
-            radiusPlusOne *= radiusPlusOne;
+            int divsum = (div + 1) >> 1;
+            divsum *= divsum;
 
             // Sized for the largest radius. For example, radius 20 gives div 41 and 256*21*21 =
             // 112896 entries.
-            mDv = new int[256*radiusPlusOne];
+            mDv = new int[256*divsum];
             mStack = new Color32[div];
         }    
     }

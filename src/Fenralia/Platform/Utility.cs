@@ -23,8 +23,7 @@ namespace Fenralia.Platform
 			var sb = new StringBuilder();
 			for (var i = 0; i < data.Length; ++i)
 			{
-				var b = data[i];
-				sb.AppendFormat("{0:x2}", b);
+				sb.AppendFormat("{0:x2}", data[i]);
 			}
 
 			return sb.ToString();

@@ -138,8 +138,7 @@ namespace Fenralia.Platform.Core
 		public string CollectDebugInfo()
 		{
 			// Reads the library's private session buffer through reflection.
-			var socketType = typeof (EasyClientBase);
-			var sessionField = socketType.GetField("m_Session",BindingFlags.Instance|BindingFlags.NonPublic);
+			var sessionField = typeof(EasyClientBase).GetField("m_Session",BindingFlags.Instance|BindingFlags.NonPublic);
 			var session = (AsyncTcpSession)sessionField.GetValue(mClient);
 			var proertyInfo = typeof(SuperSocket.ClientEngine.ClientSession).GetProperty("Buffer", BindingFlags.Instance | BindingFlags.NonPublic);
 
@@ -159,8 +158,7 @@ namespace Fenralia.Platform.Core
 
 		public bool Send(MemoryStream stream)
 		{
-			var data = makeStream(stream);
-			SendRaw(data);
+			SendRaw(makePacket(stream));
 			return true;
 		}
 			
@@ -220,12 +218,11 @@ namespace Fenralia.Platform.Core
 			});
 		}
 
-		private static byte[] makeStream(MemoryStream stream)
+		private static byte[] makePacket(MemoryStream stream)
 		{
 			// A null stream sends a header with size 0 and no body.
 			var size = stream == null ? 0 : (uint)stream.Length;
-			var data = Protocols.NetHead.stPacketHead2.MakeBytes(size, 0,stream == null ? null : stream.ToArray());
-			return data;
+			return Protocols.NetHead.stPacketHead2.MakeBytes(size, 0,stream == null ? null : stream.ToArray());
 		}
 
 		private void onClose(object sender, EventArgs args)

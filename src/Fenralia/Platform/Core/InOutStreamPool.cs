@@ -20,9 +20,7 @@ namespace Fenralia.Platform.Core
 				return stream;
 			}
 
-			stream = new InOutStream.InStream();
-
-			return stream ;
+			return new InOutStream.InStream();
 		}
 
 		public static InOutStream.OutStream GetOutStream()
@@ -34,9 +32,7 @@ namespace Fenralia.Platform.Core
 				return stream;
 			}
 
-			stream = new InOutStream.OutStream();
-
-			return stream ;
+			return new InOutStream.OutStream();
 		}
 
 		public static void PutInStream(InOutStream.InStream stream)

@@ -73,8 +73,7 @@ namespace Fenralia.Platform.Core.Protocols
                 byte[] bodyBuffer = new byte[mBodyLength];
                 bufferStream.Read(bodyBuffer,0, bodyBuffer.Length);
 
-                PackageInfo pack = new PackageInfo(bodyBuffer);                
-                return pack ;
+                return new PackageInfo(bodyBuffer);
             }
             catch (Exception)
               
@@ -106,7 +105,7 @@ namespace Fenralia.Platform.Core.Protocols
                 {
                     ResetSize(5);
                     UInt32 nSign = bufferStream.ReadUInt32(true);
-                    if (nSign != 0xaabbccdd)
+                    if (nSign != NetConstant.PACKHEAD)
                     {
                         mLogger.ErrorFormat("Invalid headsign -> 0x{0:X}", nSign);
                         State = SuperSocket.ProtoBase.FilterState.Error;
@@ -146,15 +145,15 @@ namespace Fenralia.Platform.Core.Protocols
                     bufferStream.Skip(5); // 跳过cmd
 
                     mBodyLength = bufferStream.ReadInt32(true); // 接收包体长度
-                    if (mBodyLength < 0 || mBodyLength > int.MaxValue - 23)
+                    if (mBodyLength < 0 || mBodyLength > int.MaxValue - NetHead.PACKETHEADLENGTH)
                     {
                         mLogger.Error("无效的包体长度 -> " + mBodyLength);
                         State = SuperSocket.ProtoBase.FilterState.Error;
                         return false;
                     }
-                    ResetSize(23 + mBodyLength);
+                    ResetSize(NetHead.PACKETHEADLENGTH + mBodyLength);
                     mFilterState = FilterState.Body;
-                    mDynamicHeaderSize = 23;
+                    mDynamicHeaderSize = NetHead.PACKETHEADLENGTH;
                    
 
                     return false;
@@ -164,15 +163,15 @@ namespace Fenralia.Platform.Core.Protocols
                     bufferStream.Skip(5); // 跳过0，cmd
 
                     mBodyLength = bufferStream.ReadInt32(true); // 接收包体长度
-                    if (mBodyLength < 0 || mBodyLength > int.MaxValue - 10)
+                    if (mBodyLength < 0 || mBodyLength > int.MaxValue - NetHead.PACKETHEAD2LENGTH)
                     {
                         mLogger.Error("无效的包体长度 -> " + mBodyLength);
                         State = SuperSocket.ProtoBase.FilterState.Error;
                         return false;
                     }
-                    ResetSize(10 + mBodyLength);
+                    ResetSize(NetHead.PACKETHEAD2LENGTH + mBodyLength);
                     mFilterState = FilterState.Body;
-                    mDynamicHeaderSize = 10;
+                    mDynamicHeaderSize = NetHead.PACKETHEAD2LENGTH;
                     
 
                     return false;

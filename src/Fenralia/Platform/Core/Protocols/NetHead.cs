@@ -80,12 +80,12 @@ namespace Fenralia.Platform.Core.Protocols
 			// 初始化
 			public void Init()
 			{
-				_sign = 0xAABBCCDD;
+				_sign = NetConstant.PACKHEAD;
 				_headtype = 0x00;
 				_len = 0x00;
 				_packetNo = 0x00;
 				_MyRecvNewNo = 0x00;
-				_specialPacketSign = 0xAABB0001;
+				_specialPacketSign = NetConstant.NOTHINGDOHEAD;
 				_method = 0x00;
 				_bCommonPacket = true;
 			}
@@ -107,7 +107,7 @@ namespace Fenralia.Platform.Core.Protocols
 
 			public void Init()
 			{
-				_sign		= 0xAABBCCDD;
+				_sign		= NetConstant.PACKHEAD;
 				_headtype	= 0x01;
 				_len		= 0x00;
 				_method		=	0x00;

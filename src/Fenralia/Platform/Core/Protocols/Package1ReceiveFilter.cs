@@ -32,8 +32,8 @@ namespace Fenralia.Platform.Core.Protocols
             try
             {
                 bufferStream.Skip(5);
-                var packetsign = bufferStream.ReadInt32(true);
-                if (packetsign == 0)
+                var bodyLength = bufferStream.ReadInt32(true);
+                if (bodyLength == 0)
                 {
                     return PackageInfo.Empty;
                 }
@@ -53,11 +53,9 @@ namespace Fenralia.Platform.Core.Protocols
                 // common
                 bufferStream.ReadByte();
 
-                var data = new byte[packetsign];
+                var data = new byte[bodyLength];
                 bufferStream.Read(data, 0, data.Length);
-                var info = new PackageInfo(data);
-
-                return info;
+                return new PackageInfo(data);
             }
             catch (System.Exception e)
             {

@@ -38,16 +38,14 @@ namespace Fenralia.Platform.Core.Protocols
             try
             {
                 bufferStream.Skip(5);
-                var packetsign = bufferStream.ReadInt32(true);
+                var bodyLength = bufferStream.ReadInt32(true);
 
-                // absolutetype;
+                // method
                 bufferStream.ReadByte();
 
-                var data = new byte[packetsign];
+                var data = new byte[bodyLength];
                 bufferStream.Read(data, 0, data.Length);
-                var info = new PackageInfo(data);
-
-                return info;
+                return new PackageInfo(data);
             }
             catch (System.Exception e)
             {

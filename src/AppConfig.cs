@@ -89,8 +89,8 @@ public class AppConfig
 
     public void Save()
     {
-        var p = UnityEngine.JsonUtility.ToJson(this, false);
-        File.WriteAllText(mConfigFilePath, p);
+        var json = UnityEngine.JsonUtility.ToJson(this, false);
+        File.WriteAllText(mConfigFilePath, json);
     }
 
     private static readonly string mConfigFilePath = Path.Combine(Blaze.Framework.PathUtility.PersistentDataPath, "app.config");

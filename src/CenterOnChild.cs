@@ -213,9 +213,7 @@ public class CenterOnChild : MonoBehaviour, IBeginDragHandler, IEndDragHandler, 
         {
             mTweenProgress = Mathf.Clamp01((Time.time - mTweenBeginTime)/Duration);
         }
-        var unscaledPos = mContainer.anchoredPosition;
-        unscaledPos = Vector2.Lerp(mTweenBeginPos, mTweenEndPos, Curve.Evaluate(mTweenProgress));
-        mContainer.anchoredPosition = unscaledPos;
+        mContainer.anchoredPosition = Vector2.Lerp(mTweenBeginPos, mTweenEndPos, Curve.Evaluate(mTweenProgress));
 
         if (mTweenProgress >= 1)
         {

@@ -194,8 +194,8 @@ public class PagegridLayoutGroup : LayoutGroup
         }
         // Min and preferred height are the same value, so the group asks for exactly this height.
         // Each page beyond the first adds pageOffset.y.
-        float num = padding.vertical + (cellSize.y + spacing.y) * minRows - spacing.y + (TotalPage - 1) * pageOffset.y;
-        SetLayoutInputForAxis(num, num, -1f, 1);
+        float minSpace = padding.vertical + (cellSize.y + spacing.y) * minRows - spacing.y + (TotalPage - 1) * pageOffset.y;
+        SetLayoutInputForAxis(minSpace, minSpace, -1f, 1);
     }
     public override void SetLayoutHorizontal()
     {

@@ -58,8 +58,8 @@ namespace Fenralia.Hall.Configs
 
         public void Save()
         {
-            var p = JsonUtility.ToJson(this, false);
-            File.WriteAllText(mConfigFilePath, p);
+            var json = JsonUtility.ToJson(this, false);
+            File.WriteAllText(mConfigFilePath, json);
         }
 
         private static HallConfig create()
@@ -74,8 +74,7 @@ namespace Fenralia.Hall.Configs
             {
                 if (File.Exists(mConfigFilePath))
                 {
-                    var content = File.ReadAllText(mConfigFilePath);
-                    JsonUtility.FromJsonOverwrite(content, config);
+                    JsonUtility.FromJsonOverwrite(File.ReadAllText(mConfigFilePath), config);
                 }
             }
             else

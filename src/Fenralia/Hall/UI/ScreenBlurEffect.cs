@@ -158,8 +158,7 @@ namespace Fenralia.Hall.UI
 
             mMeshRenderer = GetComponent<MeshRenderer>();
             mMeshRenderer.sharedMaterial = mMaterial;
-            var meshFilter = GetComponent<MeshFilter>();
-            meshFilter.sharedMesh = mQuad;
+            GetComponent<MeshFilter>().sharedMesh = mQuad;
         }
 
         void capture()

@@ -43,7 +43,7 @@ namespace Fenralia.Hall.UI
             }
         }
 
-        public Tweener Play(float @from, float to, float duration)
+        public Tweener Play(float from, float to, float duration)
         {
             if (mTweener != null)
             {

@@ -758,7 +758,7 @@ namespace EProto
 
         public UInt16 ReadUShortNoOffset()
         {
-            return BitConverter.ToUInt16(_Buf, _Position); ;
+            return BitConverter.ToUInt16(_Buf, _Position);
         }
 
 
@@ -856,7 +856,7 @@ namespace EProto
         public string ReadString()
         {
             var len = ReadVarSize();
-            var s = EncodingExtension.GB2312.GetString(_Buf, (int)_Position, len);
+            var s = EncodingExtension.GB2312.GetString(_Buf, _Position, len);
             _Position += len;
 
             return s;
@@ -865,7 +865,7 @@ namespace EProto
         public string ReadString(int nStringLen)
         {
           
-            var s = EncodingExtension.GB2312.GetString(_Buf, (int)_Position, nStringLen);
+            var s = EncodingExtension.GB2312.GetString(_Buf, _Position, nStringLen);
             _Position += nStringLen;
 
             return s;

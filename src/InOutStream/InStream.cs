@@ -91,11 +91,11 @@ namespace InOutStream
         {
 	        if (b)
 	        {
-                this.WriteByte((byte)(1));
+                this.WriteByte(1);
 	        }
 	        else
 	        {
-                this.WriteByte( (byte)(0) );
+                this.WriteByte(0);
 	        }
         }
 

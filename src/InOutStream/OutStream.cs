@@ -40,11 +40,10 @@ namespace InOutStream
 				return 0;
 			}
 
-			int answ = (this._cacheByte[0] & 0xFF) |
+			return (this._cacheByte[0] & 0xFF) |
 				(this._cacheByte[1] & 0xFF) << 8 |
 				(this._cacheByte[2] & 0xFF) << 16 |
 				(this._cacheByte[3] & 0xFF) << 24;
-			return answ;
 		}
 
 		//读取 unsigned interger
@@ -56,11 +55,11 @@ namespace InOutStream
 				return 0;
 			}
 			
-			int answ = (this._cacheByte[0] & 0xFF) |
+			int value = (this._cacheByte[0] & 0xFF) |
 				(this._cacheByte[1] & 0xFF) << 8 | 
 				(this._cacheByte[2] & 0xFF) << 16 | 
 				(this._cacheByte[3] & 0xFF) << 24;
-			return (uint)answ;
+			return (uint)value;
 		}
 
 		//读取 short
@@ -72,10 +71,8 @@ namespace InOutStream
 				return 0;
 			}
 
-			short answ = (short)((this._cacheByte[0] & 0xFF) |
+			return (short)((this._cacheByte[0] & 0xFF) |
 				( this._cacheByte[1] & 0xFF) << 8 );
-			
-			return answ;
 
 		}
 
@@ -88,10 +85,8 @@ namespace InOutStream
 				return 0;
 			}
 			
-			ushort answ = (ushort)((this._cacheByte[0] & 0xFF) |
+			return (ushort)((this._cacheByte[0] & 0xFF) |
 				( this._cacheByte[1] & 0xFF) << 8 );
-			
-			return answ;
 			
 		}
 
@@ -104,20 +99,18 @@ namespace InOutStream
 				return 0;
 			}
 			
-			int answ = (this._cacheByte[0] & 0xFF) |
+			int low = (this._cacheByte[0] & 0xFF) |
 				(this._cacheByte[1] & 0xFF) << 8 |
 				(this._cacheByte[2] & 0xFF) << 16 |
 				(this._cacheByte[3] & 0xFF) << 24;
 
 
-			int answ2 = (this._cacheByte[4] & 0xFF) |
+			int high = (this._cacheByte[4] & 0xFF) |
 				(this._cacheByte[5] & 0xFF) << 8 |
 				(this._cacheByte[6] & 0xFF) << 16 |
 				(this._cacheByte[7] & 0xFF) << 24;
 
-			long answ3 = (uint)answ | ((long)(uint)answ2 << 32);
-
-			return answ3;
+			return (uint)low | ((long)(uint)high << 32);
 		}
 		public ulong ReadULong()
 		{			
@@ -127,20 +120,18 @@ namespace InOutStream
 				return 0;
 			}
 			
-			int answ = (this._cacheByte[0] & 0xFF) |
+			int low = (this._cacheByte[0] & 0xFF) |
 				(this._cacheByte[1] & 0xFF) << 8 |
 				(this._cacheByte[2] & 0xFF) << 16 |
 				(this._cacheByte[3] & 0xFF) << 24;
 			
 			
-			int answ2 = (this._cacheByte[4] & 0xFF) |
+			int high = (this._cacheByte[4] & 0xFF) |
 				(this._cacheByte[5] & 0xFF) << 8 |
 				(this._cacheByte[6] & 0xFF) << 16 |
 				(this._cacheByte[7] & 0xFF) << 24;
 			
-			ulong answ3 = (uint)answ | ((ulong)(uint)answ2 << 32);
-			
-			return answ3;
+			return (uint)low | ((ulong)(uint)high << 32);
 		}
 
 		//读取 Boolean
@@ -174,22 +165,22 @@ namespace InOutStream
 		public Matrix4x4[] ReadMatrixArray(int length)
 		{
 			checkCount(length, 16 * NetHead.INTLENGTH);
-			Matrix4x4[] markAry = new Matrix4x4[length];
+			Matrix4x4[] matrices = new Matrix4x4[length];
 			for ( int i=0; i<length; i++ )
 			{
-				markAry[i] = ReadMatrix4();
+				matrices[i] = ReadMatrix4();
 			}
-			return markAry;
+			return matrices;
 		}
 
 		public Matrix4x4 ReadMatrix4()
 		{
-			Matrix4x4 mark = new Matrix4x4();
+			Matrix4x4 matrix = new Matrix4x4();
 			for ( int i=0; i<16; i++ )
 			{
-				mark[i] = ReadFloat();
+				matrix[i] = ReadFloat();
 			}
-			return mark;
+			return matrix;
 		}
 
 		//读取 String
@@ -201,8 +192,7 @@ namespace InOutStream
 				checkCount(length, 1);
 				byte[] buf = new byte[ length ];
 				base.Read( buf, 0, length );
-				string answ = Blaze.Framework.EncodingExtension.GB2312.GetString(buf);
-				return answ;
+				return Blaze.Framework.EncodingExtension.GB2312.GetString(buf);
 			}
 			return string.Empty;
 		}
@@ -215,8 +205,7 @@ namespace InOutStream
 				checkCount(length, 1);
 				byte[] buf = new byte[length];
 				Read(buf, 0, length);
-				string answ = Blaze.Framework.EncodingExtension.UTF8NoBom.GetString(buf);
-				return answ;
+				return Blaze.Framework.EncodingExtension.UTF8NoBom.GetString(buf);
 			}
 			return string.Empty;
 		}

@@ -736,7 +736,7 @@ namespace XLua.CSObjectWrap
                 // This reads the stack size before any argument is read. Only a call with exactly
                 // 3 values (self, the operator string and the callback) can reach the add or
                 // remove branches below.
-                int gen_op = LuaAPI.lua_gettop(L);
+                int gen_param_count = LuaAPI.lua_gettop(L);
                 Blaze.Framework.Loaders.AssetLoaderBase gen_to_be_invoked = (Blaze.Framework.Loaders.AssetLoaderBase)translator.FastGetCSObj(L, 1);
                 Blaze.Framework.Loaders.AssetLoaderCallback gen_delegate = translator.GetDelegate<Blaze.Framework.Loaders.AssetLoaderCallback>(L, 3);
 				// The callback is checked before the operator. A call without a usable function at
@@ -745,7 +745,7 @@ namespace XLua.CSObjectWrap
 					return LuaAPI.luaL_error(L, "#3 need Blaze.Framework.Loaders.AssetLoaderCallback!");
 				}
             
-                if(gen_op == 3) {
+                if(gen_param_count == 3) {
                     if(LuaAPI.xlua_is_eq_str(L, 2, "+")) {
                         // "+" adds a handler and "-" removes one. The comparison is with
                         // xlua_is_eq_str, so only these exact one-character strings match.

@@ -35,8 +35,8 @@ namespace XLua.CSObjectWrap
                 }
                 if(LuaAPI.lua_gettop(L) == 2 && LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 2))
                 {
-                    int capcacity = LuaAPI.xlua_tointeger(L, 2);
-                    EProto.EProtoInStream gen_ret = new EProto.EProtoInStream(capcacity);
+                    int size = LuaAPI.xlua_tointeger(L, 2);
+                    EProto.EProtoInStream gen_ret = new EProto.EProtoInStream(size);
                     translator.Push(L, gen_ret);
                     
                     return 1;

@@ -30,15 +30,15 @@ namespace XLua.CSObjectWrap
 		    // The 7 class fields are the six enum values plus __CastFrom. A new enum member needs
 		    // both a RegisterObject line and a higher count here.
 		    Utils.BeginClassRegister(type, L, null, 7, 0, 0);
-			Utils.RegisterObject(L, translator, -4, "eSP_NothingDo", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_NothingDo);
-			Utils.RegisterObject(L, translator, -4, "eSP_ReqClose", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_ReqClose);
-			Utils.RegisterObject(L, translator, -4, "eSP_AckClose", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_AckClose);
-			Utils.RegisterObject(L, translator, -4, "eSP_ReconnectSuc", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_ReconnectSuc);
-			Utils.RegisterObject(L, translator, -4, "eSP_ReconnectFailed", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_ReconnectFailed);
-			Utils.RegisterObject(L, translator, -4, "eSP_FullNewHead", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_FullNewHead);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "eSP_NothingDo", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_NothingDo);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "eSP_ReqClose", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_ReqClose);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "eSP_AckClose", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_AckClose);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "eSP_ReconnectSuc", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_ReconnectSuc);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "eSP_ReconnectFailed", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_ReconnectFailed);
+			Utils.RegisterObject(L, translator, Utils.CLS_IDX, "eSP_FullNewHead", Fenralia.Platform.Core.Protocols.NetConstant.eSpPack.eSP_FullNewHead);
 			
 			
-			Utils.RegisterFunc(L, -4, "__CastFrom", __CastFrom);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "__CastFrom", __CastFrom);
             Utils.EndClassRegister(type, L, translator);
         }
 		

@@ -28,7 +28,7 @@ namespace XLua.CSObjectWrap
 			    null, null, null);
 
 		    Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
-			Utils.RegisterFunc(L, -4, "New", __CreateInstance);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "New", __CreateInstance);
 			
 			
 			

@@ -39,7 +39,7 @@ namespace XLua.CSObjectWrap
 			    null, null, null);
 
 		    Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
-			Utils.RegisterFunc(L, -4, "New", __CreateInstance);
+			Utils.RegisterFunc(L, Utils.CLS_IDX, "New", __CreateInstance);
 			
 			
 			
@@ -69,9 +69,9 @@ namespace XLua.CSObjectWrap
                 // match and ends in the invalid-arguments error.
                 if(LuaDLL.Lua.lua_gettop(L) == 2 && LuaDLL.Lua.lua_type(L, 2) == LuaTypes.LUA_TNUMBER)
                 {
-                    int _o = LuaDLL.Lua.xlua_tointeger(L, 2);
+                    int _size = LuaDLL.Lua.xlua_tointeger(L, 2);
                     
-                    InOutStream.InStream gen_ret = new InOutStream.InStream(_o);
+                    InOutStream.InStream gen_ret = new InOutStream.InStream(_size);
                     translator.Push(L, gen_ret);
                     return 1;
                 }

@@ -16,16 +16,16 @@ namespace XLua.CSObjectWrap {
             // setter. A mismatch leaves the Lua tables sized wrong for the entries pushed into
             // them.
             Utils.BeginObjectRegister(type, L, translator, 0, 2, 2, 1, -1);
-            Utils.RegisterFunc(L, (-3), "StartCapture", _m_StartCapture);
-            Utils.RegisterFunc(L, (-3), "StopCapture", _m_StopCapture);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "StartCapture", _m_StartCapture);
+            Utils.RegisterFunc(L, Utils.METHOD_IDX, "StopCapture", _m_StopCapture);
             // Result and Image are read through the getter table and Image is written through the
             // setter table, so both sit under the name "Image" without conflict.
-            Utils.RegisterFunc(L, (-2), "Result", _g_get_Result);
-            Utils.RegisterFunc(L, (-2), "Image", _g_get_Image);
-            Utils.RegisterFunc(L, (-1), "Image", _s_set_Image);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "Result", _g_get_Result);
+            Utils.RegisterFunc(L, Utils.GETTER_IDX, "Image", _g_get_Image);
+            Utils.RegisterFunc(L, Utils.SETTER_IDX, "Image", _s_set_Image);
             Utils.EndObjectRegister(type, L, translator, null, null, null, null, null);
             Utils.BeginClassRegister(type, L, __CreateInstance, 1, 0, 0);
-            Utils.RegisterFunc(L, (-4), "New", __CreateInstance);
+            Utils.RegisterFunc(L, Utils.CLS_IDX, "New", __CreateInstance);
             Utils.EndClassRegister(type, L, translator);
         }
         
